@@ -9,7 +9,6 @@ using Android.Views;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 
 using Ouya.Console.Api;
@@ -43,14 +42,10 @@ namespace PesterOuya
             // Wire the android activity to the Game engine
             Game.Activity = this;
  
-            // The game window must exist before SetContentView, and Run starts the engine before
-            // the store setup below.
+            // The game window must exist before SetContentView; Run comes after the store setup
+            // below, because the game asks the store for the gamer id from its tenth frame on.
             var g = new Game1();
             SetContentView(g.Window);
-
-            // Run the game
-            g.Run();
-
 
              // Load the application key
             byte[] body = null;
@@ -72,6 +67,9 @@ namespace PesterOuya
 
             // Initialize Ouya's Purchasing API
             PurchaseFacade.Init(this, DEVELOPER_ID, body);   
+
+            // Run the game
+            g.Run();
 
 
             

@@ -2,13 +2,10 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 
 namespace PesterOuya
 {
@@ -40,7 +37,7 @@ namespace PesterOuya
                         this.m_focusManager.SelectedReceiptIndex = 0;
                         // Each request replaces TaskRequestReceipts with a new task, dropping the
                         // reference to the previous one.
-                        this.TaskRequestReceipts = this.Activity1.PurchaseFacade.RequestReceipts();
+                        this.TaskRequestReceipts = Activity1.PurchaseFacade.RequestReceipts();
                         this.TrialTick2 = 0;
                     }
                 }
@@ -176,7 +173,7 @@ namespace PesterOuya
                         if (this.TrialTick1 > 30)
                         {
                             this.m_focusManager.SelectedReceiptIndex = 0;
-                            this.TaskRequestReceipts = this.Activity1.PurchaseFacade.RequestReceipts();
+                            this.TaskRequestReceipts = Activity1.PurchaseFacade.RequestReceipts();
                             this.TrialTick1 = 0;
                         }
                     }

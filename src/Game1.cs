@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -25,7 +24,7 @@ namespace PesterOuya
         public RenderTarget2D renderTarget;
         SpriteFont font;
         public int TrialTick1, TrialTick2;
-        const float MenuSensStart = 0.8f;        
+        readonly float MenuSensStart = 0.8f;        
 
         #region Ouya Sample Code
 
@@ -169,6 +168,9 @@ namespace PesterOuya
             // The GraphicsDeviceManager has to be created in the constructor so the device exists
             // before Initialize runs.
             graphics = new GraphicsDeviceManager(this);
+            // Draw stretches the 640x480 picture over the console's 1920x1080 output.
+            graphics.PreferredBackBufferWidth = 1920;
+            graphics.PreferredBackBufferHeight = 1080;
             // Asset names passed to Content.Load are resolved under this folder.
             Content.RootDirectory = "Content";
             

@@ -1,0 +1,47 @@
+using Xunit;
+
+namespace PesterOuya.Tests
+{
+    public class SaveTests
+    {
+        [Fact]
+        public void SavedValueIsReadBackUntilDeleteRuns()
+        {
+            new SaveGame().Delete();
+            var saved = new SaveGame { highScore2 = 31000, Trophy3Unlocked = 1 };
+            saved.Save2();
+            saved.Trophy3Save();
+
+            var loaded = new SaveGame { highScore2 = 7 };
+            loaded.Load();
+            loaded.Load2();
+            loaded.Trophy3Load();
+            Assert.Equal(0, loaded.highScore);
+            Assert.Equal(31000, loaded.highScore2);
+            Assert.Equal(1, loaded.Trophy3Unlocked);
+
+            saved.Delete();
+            var fresh = new SaveGame { highScore2 = 7 };
+            fresh.Load2();
+            Assert.Equal(7, fresh.highScore2);
+        }
+
+        [Fact]
+        public void GameResetPutsTheRoundsHighScoreInItsModesSlotAndSavesIt()
+        {
+            Play.WithGame(game =>
+            {
+                game.Frames(2);
+                game.GameMode = 2;
+                game.Set("Textinst.IntHighScore", 41000);
+                game.GameReset();
+
+                Assert.Equal(41000, game.Get<int>("SaveGameInst.TempushighScore"));
+                Assert.Equal(0, game.Get<int>("SaveGameInst.highScore"));
+            });
+            var loaded = new SaveGame();
+            loaded.TempusLoad();
+            Assert.Equal(41000, loaded.TempushighScore);
+        }
+    }
+}
