@@ -57,7 +57,14 @@ namespace PesterOuya.Tests
             OnGameThread(() =>
             {
                 using var game = NewGame();
-                test(game);
+                try
+                {
+                    test(game);
+                }
+                finally
+                {
+                    game.UnplugPad();
+                }
             });
         }
 
@@ -130,6 +137,8 @@ namespace PesterOuya.Tests
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickAttachVirtual(int type, int axes, int buttons, int hats);
         [DllImport("libSDL2-2.0.so.0")] static extern IntPtr SDL_JoystickOpen(int index);
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickSetVirtualButton(IntPtr pad, int button, byte down);
+        [DllImport("libSDL2-2.0.so.0")] static extern void SDL_JoystickClose(IntPtr pad);
+        [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickDetachVirtual(int index);
         static IntPtr pad;
 
         public enum PadButton { A, B, X, Y, Back, Guide, Start }
@@ -138,6 +147,18 @@ namespace PesterOuya.Tests
         {
             pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
             game.Frames(2);
+        }
+
+        // A pad left behind crashes the next game when it shuts SDL down.
+        static void UnplugPad(this Game1 game)
+        {
+            if (pad != IntPtr.Zero)
+            {
+                SDL_JoystickClose(pad);
+                SDL_JoystickDetachVirtual(0);
+                pad = IntPtr.Zero;
+                game.Frames(2);
+            }
         }
 
         // Presses the pad button for one frame, then lets go for one.

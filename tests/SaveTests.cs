@@ -1,3 +1,5 @@
+using Microsoft.Xna.Framework.Input;
+using Ouya.Console.Api;
 using Xunit;
 
 namespace PesterOuya.Tests
@@ -42,6 +44,36 @@ namespace PesterOuya.Tests
             var loaded = new SaveGame();
             loaded.TempusLoad();
             Assert.Equal(41000, loaded.TempushighScore);
+        }
+
+        [Fact]
+        public void ModeUnlocksAndTrophySavesWaitForTheFullGame()
+        {
+            Play.WithGame(game =>
+            {
+                var store = new OuyaFacade();
+                Activity1.PurchaseFacade = store;
+                game.ToTitle();
+                game.Tap(Keys.Enter);
+                game.GameMode = 1;
+                game.Set("Textinst.IntHighScore", 45000);
+                game.Set("SaveGameInst.Trophy1Unlocked", 1);
+                game.GameReset();
+                game.Frames(2);
+                Assert.True(game.TrialSwitch);
+                Assert.Equal(1, game.GameModeTick);
+                var trophy = new SaveGame();
+                trophy.Trophy1Load();
+                Assert.Equal(0, trophy.Trophy1Unlocked);
+
+                store.GrantReceipt();
+                game.Frames(35);
+                Assert.False(game.TrialSwitch);
+                Assert.Equal(2, game.GameModeTick);
+                game.GameReset();
+                trophy.Trophy1Load();
+                Assert.Equal(1, trophy.Trophy1Unlocked);
+            });
         }
     }
 }

@@ -1,11 +1,26 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("PesterOuya.Tests.StartFirst", "PesterOuya.Tests")]
 
 namespace PesterOuya.Tests
 {
+    // Each game stepped by the other tests leaves GL contexts that only Run's loop disposes, and
+    // that crashes once their windows are gone; so the one test that runs the loop goes first.
+    public class StartFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(c => c.DisplayName.EndsWith(nameof(StartTests)) ? 0 : 1);
+        }
+    }
+
     public class StartTests
     {
         [Fact]
