@@ -155,6 +155,32 @@ namespace PesterOuya.Tests
         }
 
         [Fact]
+        public void LeftStickAloneStepsControllerSensitivityRoundOneToFive()
+        {
+            Play.WithGame(game =>
+            {
+                game.Frames(1);
+                game.PlugInPad();
+                ToMainMenu(game);
+                game.Tap(Keys.Up);
+                game.Tap(Keys.Up);
+                game.Tap(Keys.Enter);
+                game.Tap(Keys.Down);
+                Assert.Equal(2, game.OptionChoice);
+
+                game.Tap(Keys.Right);
+                Assert.Equal(2, game.Get<float>("Menuinst.ContSense"));
+                game.PushLeftStick(1);
+                Assert.Equal(0.4f, game.ControlSens);
+                game.PushLeftStick(-1);
+                game.PushLeftStick(-1);
+                game.PushLeftStick(-1);
+                Assert.Equal(5, game.Get<float>("Menuinst.ContSense"));
+                Assert.Equal(0.8f, game.ControlSens);
+            });
+        }
+
+        [Fact]
         public void MainMenuRowThreeOpensAwardsAndEscapeReturns()
         {
             Play.WithGame(game =>

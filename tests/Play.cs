@@ -137,6 +137,7 @@ namespace PesterOuya.Tests
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickAttachVirtual(int type, int axes, int buttons, int hats);
         [DllImport("libSDL2-2.0.so.0")] static extern IntPtr SDL_JoystickOpen(int index);
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickSetVirtualButton(IntPtr pad, int button, byte down);
+        [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickSetVirtualAxis(IntPtr pad, int axis, short value);
         [DllImport("libSDL2-2.0.so.0")] static extern void SDL_JoystickClose(IntPtr pad);
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickDetachVirtual(int index);
         static IntPtr pad;
@@ -159,6 +160,16 @@ namespace PesterOuya.Tests
                 pad = IntPtr.Zero;
                 game.Frames(2);
             }
+        }
+
+        // Pushes the left stick fully to one side (-1 left, 1 right) for one frame, then lets go
+        // for one.
+        public static void PushLeftStick(this Game1 game, int side)
+        {
+            SDL_JoystickSetVirtualAxis(pad, 0, (short)(side * short.MaxValue));
+            game.Frames(1);
+            SDL_JoystickSetVirtualAxis(pad, 0, 0);
+            game.Frames(1);
         }
 
         // Presses the pad button for one frame, then lets go for one.

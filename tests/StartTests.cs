@@ -28,7 +28,8 @@ namespace PesterOuya.Tests
         {
             var instance = typeof(Game).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static);
             var before = instance.GetValue(null);
-            var run = System.Threading.Tasks.Task.Run(() => Play.OnGameThread(() => Android.App.Activity.Launch(new Activity1())));
+            var run = new Thread(() => Play.OnGameThread(() => Android.App.Activity.Launch(new Activity1())));
+            run.Start();
 
             Game1 game = null;
             bool atTitle = false;
@@ -40,7 +41,7 @@ namespace PesterOuya.Tests
                     && game.Get<object>("TaskRequestReceipts") != null;
             }
             game?.Exit();
-            Assert.True(run.Wait(TimeSpan.FromSeconds(30)), "the game did not stop");
+            Assert.True(run.Join(TimeSpan.FromSeconds(30)), "the game did not stop");
             Assert.True(atTitle, "the intro never reached the title with the receipts asked for");
             Assert.True(game.Get<bool>("TrialSwitch"));
         }
