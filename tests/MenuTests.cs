@@ -6,15 +6,6 @@ namespace PesterOuya.Tests
 {
     public class MenuTests
     {
-        // From the title by Enter to the main menu, waited until its dim gate lets a confirm in.
-        static void ToMainMenu(Game1 game)
-        {
-            game.ToTitle();
-            game.Tap(Keys.Enter);
-            game.Frames(30);
-            Assert.Equal(1, game.Get<int>("Menuinst.MenuTick"));
-        }
-
         [Fact]
         public void IdleTitleTurnsIntoTheHighScoreTableAndEscapeGoesToTheMainMenu()
         {
@@ -45,7 +36,7 @@ namespace PesterOuya.Tests
                     exits++;
                     args.Cancel = true;
                 };
-                ToMainMenu(game);
+                game.ToMainMenu();
                 Assert.Equal(1, game.OptionChoice);
                 game.Tap(Keys.Up);
                 Assert.Equal(5, game.OptionChoice);
@@ -72,7 +63,7 @@ namespace PesterOuya.Tests
         {
             Play.WithGame(game =>
             {
-                ToMainMenu(game);
+                game.ToMainMenu();
                 game.Tap(Keys.Enter);
                 Assert.Equal(2, game.Get<int>("Menuinst.MenuTick"));
                 Assert.Equal(1, game.Get<int>("Menuinst.LevelMenuSplit"));
@@ -120,7 +111,7 @@ namespace PesterOuya.Tests
         {
             Play.WithGame(game =>
             {
-                ToMainMenu(game);
+                game.ToMainMenu();
                 game.Tap(Keys.Up);
                 game.Tap(Keys.Up);
                 game.Tap(Keys.Enter);
@@ -161,7 +152,7 @@ namespace PesterOuya.Tests
             {
                 game.Frames(1);
                 game.PlugInPad();
-                ToMainMenu(game);
+                game.ToMainMenu();
                 game.Tap(Keys.Up);
                 game.Tap(Keys.Up);
                 game.Tap(Keys.Enter);
@@ -185,7 +176,7 @@ namespace PesterOuya.Tests
         {
             Play.WithGame(game =>
             {
-                ToMainMenu(game);
+                game.ToMainMenu();
                 game.Tap(Keys.Down);
                 game.Tap(Keys.Down);
                 game.Tap(Keys.Enter);

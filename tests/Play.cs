@@ -24,13 +24,10 @@ namespace PesterOuya.Tests
         // MonoGame takes the first thread that uses it as its UI thread, so every game of the
         // test run lives on this one.
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
-        static readonly Thread gameThread = StartGameThread();
 
-        static Thread StartGameThread()
+        static Play()
         {
-            var thread = new Thread(() => { foreach (var job in work.GetConsumingEnumerable()) job(); }) { IsBackground = true };
-            thread.Start();
-            return thread;
+            new Thread(() => { foreach (var job in work.GetConsumingEnumerable()) job(); }) { IsBackground = true }.Start();
         }
 
         public static void OnGameThread(Action job)
@@ -100,15 +97,21 @@ namespace PesterOuya.Tests
             game.Frames(2);
         }
 
-        // From launch through the intro and the menus by keyboard into a Classic round of Arcade
-        // (main menu row 1, then mode, modifiers and settings confirmed as they stand).
-        public static void ToRound(this Game1 game)
+        // From the title by Enter to the main menu, waited until its dim gate lets a confirm in.
+        public static void ToMainMenu(this Game1 game)
         {
             game.ToTitle();
             game.Tap(Keys.Enter);
-            // The main menu takes a confirm only once its dim gate opens, level select only from
-            // its twelfth frame on.
             game.Frames(30);
+            Xunit.Assert.Equal(1, game.Get<int>("Menuinst.MenuTick"));
+        }
+
+        // From launch through the intro and the menus by keyboard into a Classic round of Arcade
+        // (main menu row 1, then mode, modifiers and settings confirmed as they stand; level
+        // select takes a confirm only from its twelfth frame on).
+        public static void ToRound(this Game1 game)
+        {
+            game.ToMainMenu();
             game.Tap(Keys.Enter);
             for (int stage = 0; stage < 3; stage++)
             {

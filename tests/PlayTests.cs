@@ -18,9 +18,7 @@ namespace PesterOuya.Tests
         // from Expert switched on by Right in level select stage 2.
         static void ToRoundWithModifier(Game1 game, Keys row)
         {
-            game.ToTitle();
-            game.Tap(Keys.Enter);
-            game.Frames(30);
+            game.ToMainMenu();
             game.Tap(Keys.Enter);
             game.Frames(12);
             game.Tap(Keys.Enter);
