@@ -42,6 +42,9 @@ namespace PesterOuya.Tests
             }
             game?.Exit();
             Assert.True(run.Join(TimeSpan.FromSeconds(30)), "the game did not stop");
+            // The activity leaves its game to the end of the process; left undisposed here, its
+            // finalizer would shut SDL down under a later test's game.
+            Play.OnGameThread(game.Dispose);
             Assert.True(atTitle, "the intro never reached the title with the receipts asked for");
             Assert.True(game.Get<bool>("TrialSwitch"));
         }
