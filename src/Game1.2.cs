@@ -122,7 +122,8 @@ namespace PesterOuya
             m_focusManager.Mappings[BtnGetUUID]
                 = new FocusManager.ButtonMapping
                 {
-                    Left = BtnGetReceipts
+                    Left = BtnGetReceipts,
+                    Right = BtnPause
                 };
 
             // Pause is given only a Left neighbour, which points back to Get UUID.

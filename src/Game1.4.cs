@@ -222,11 +222,17 @@ namespace PesterOuya
                     {
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed && this.previousGamePadState.DPad.Left == ButtonState.Released) || (keystate.IsKeyDown(Keys.Left) && this.PreviousKeyState.IsKeyUp(Keys.Left)))
                         {
+                            Menuinst.ContSense -= 1f;
                             this.Shoot.Play();
+                            if ((double)Menuinst.ContSense < 1.0)
+                                Menuinst.ContSense = 5f;
                         }
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released) || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right)))
                         {
+                            Menuinst.ContSense += 1f;
                             this.Shoot.Play();
+                            if ((double)Menuinst.ContSense > 5.0)
+                                Menuinst.ContSense = 1f;
                         }
                         if ((double)this.currentGamePadState.ThumbSticks.Left.X <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.X > -0.800000011920929)
                         {

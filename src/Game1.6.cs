@@ -27,7 +27,7 @@ namespace PesterOuya
                 {
                     Oncominginst.ShotMode++;
                 }
-                if (Oncominginst.ShotMode >= 4&&!CollisionDetect&&!GameOver)
+                else if (Oncominginst.ShotMode >= 4&&!CollisionDetect&&!GameOver)
                 {
                     Textinst.IntScore += 1000;
                 }
@@ -52,7 +52,7 @@ namespace PesterOuya
                     MoveSpeed ++;
                     PreMoveSpeed++;
                 }
-                if (MoveSpeed >= 8&&!CollisionDetect&&!GameOver)
+                else if (MoveSpeed >= 8&&!CollisionDetect&&!GameOver)
                 {
                     Textinst.IntScore += 1000;
                 }
@@ -68,7 +68,7 @@ namespace PesterOuya
                 {
                     Oncominginst.BombCount++;
                 }
-                if (Oncominginst.BombCount >= 3&&!CollisionDetect && !GameOver)
+                else if (Oncominginst.BombCount >= 3&&!CollisionDetect && !GameOver)
                 {
                     Textinst.IntScore += 1000;
                 }
@@ -734,8 +734,7 @@ namespace PesterOuya
             Rivalinst.BossColor.A = 0;
             Rivalinst.BossColor2.A = 0;
             Roadinst.CloudTick = 0;
-            // The same IntHighScore may go to more than one slot. In GameMode 2, a Survive boss
-            // run writes both TempushighScore2 and TempushighScore3.
+            // Each mode keeps its own slot; a Survive boss run goes to slot 5.
             if (GameMode == 1)
             {
                 if (!Oncominginst.Survive && !BossMode&&!Rivalinst.Pacify)
@@ -765,17 +764,21 @@ namespace PesterOuya
                 {
                     SaveGameInst.TempushighScore = Textinst.IntHighScore;
                 }
-                if (Oncominginst.Survive)
+                if (Oncominginst.Survive && !BossMode)
                 {
                     SaveGameInst.TempushighScore2 = Textinst.IntHighScore;
                 }
-                if (BossMode)
+                if (BossMode && !Oncominginst.Survive)
                 {
                     SaveGameInst.TempushighScore3 = Textinst.IntHighScore;
                 }
                 if (Rivalinst.Pacify)
                 {
                     SaveGameInst.TempushighScore4 = Textinst.IntHighScore;
+                }
+                if (Oncominginst.Survive && BossMode)
+                {
+                    SaveGameInst.TempushighScore5 = Textinst.IntHighScore;
                 }
             }
             // Trophy progress is only saved when TrialSwitch is off. The score saves always run.

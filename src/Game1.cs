@@ -201,6 +201,7 @@ namespace PesterOuya
             // it is only created further down.
             base.Initialize();
             graphics.PreferMultiSampling = true;
+            graphics.ApplyChanges();
             // TouchPanel.ReadGesture only reports the gesture types listed here.
             TouchPanel.EnabledGestures = GestureType.Tap | GestureType.Hold | GestureType.HorizontalDrag | GestureType.VerticalDrag | GestureType.Pinch | GestureType.DragComplete;
             // GameHasControl is false while the user's own music is playing. The menu's flag is

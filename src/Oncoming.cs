@@ -759,7 +759,7 @@ namespace PesterOuya
                 else
                     spritebatch.Draw(PowerUp3, Power3Rec, Color.White);
                 spritebatch.End();
-                if (Power1Rec.Y > 700)
+                if (Power1Rec.Y > 700 || Power2Rec.Y > 700 || Power3Rec.Y > 700)
                     ShowPower = false;
             }
             else

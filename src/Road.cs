@@ -86,14 +86,14 @@ namespace PesterOuya
 			// direction at the top and bottom thresholds. Otherwise it holds at full white.
 			if (PowerOn) {
 				if (ColorBounce) {
-					RoadColor.B += 50;
-					RoadColor.R += 50;
-					RoadColor.G += 50;
+					RoadColor.B = (byte)MathHelper.Min(RoadColor.B + 50, 255);
+					RoadColor.R = (byte)MathHelper.Min(RoadColor.R + 50, 255);
+					RoadColor.G = (byte)MathHelper.Min(RoadColor.G + 50, 255);
 				}
 				if (!ColorBounce) {
-					RoadColor.B -= 50;
-					RoadColor.R -= 50;
-					RoadColor.G -= 50;
+					RoadColor.B = (byte)MathHelper.Max(RoadColor.B - 50, 0);
+					RoadColor.R = (byte)MathHelper.Max(RoadColor.R - 50, 0);
+					RoadColor.G = (byte)MathHelper.Max(RoadColor.G - 50, 0);
 				}
 				if (RoadColor.B > 250) {
 					ColorBounce = false;
@@ -280,28 +280,28 @@ namespace PesterOuya
 
 			//WATER
 			if (BackgroundSelecter == 1) {
-				RoadBatch.Draw (CloudTexture, Cloud, Color.White);
-				RoadBatch.Draw (CloudTexture, Cloud2, Color.White);
+				RoadBatch.Draw (CloudTexture, Cloud, CloudColor);
+				RoadBatch.Draw (CloudTexture, Cloud2, CloudColor);
 			}
 			// Blood Moon
 			if (BackgroundSelecter == 3) {
-				RoadBatch.Draw (Blood, Cloud, Color.White);
-				RoadBatch.Draw (Blood, Cloud2, Color.White);
+				RoadBatch.Draw (Blood, Cloud, CloudColor);
+				RoadBatch.Draw (Blood, Cloud2, CloudColor);
 			}
 			// Lighthouse
 			if (BackgroundSelecter == 4) {
-				RoadBatch.Draw (TheClouds, Cloud, Color.White);
-				RoadBatch.Draw (TheClouds, Cloud2, Color.White);
+				RoadBatch.Draw (TheClouds, Cloud, CloudColor);
+				RoadBatch.Draw (TheClouds, Cloud2, CloudColor);
 			}
 			// Neon
 			if (BackgroundSelecter == 5) {
-				RoadBatch.Draw (NeonOver, Cloud, Color.White);
-				RoadBatch.Draw (NeonOver, Cloud2, Color.White);
+				RoadBatch.Draw (NeonOver, Cloud, CloudColor);
+				RoadBatch.Draw (NeonOver, Cloud2, CloudColor);
 			}
 			// MainCity
 			if (BackgroundSelecter == 6) {
-				RoadBatch.Draw (TheClouds, Cloud, Color.White);
-				RoadBatch.Draw (TheClouds, Cloud2, Color.White);
+				RoadBatch.Draw (TheClouds, Cloud, CloudColor);
+				RoadBatch.Draw (TheClouds, Cloud2, CloudColor);
 			}
 			// Clouds are switched back on only once both timers are past 250, which gives a short
 			// gap after each cloud reset.
@@ -326,7 +326,7 @@ namespace PesterOuya
 			if(FadeToggle)
 			{
 				// Alpha drops by one per call and stops at 0 before it can go below zero. Fading
-				// back in then adds one per call.
+				// back in then adds one per call, up to 255.
 				RoadColor.A -= 1;
 
 				if(RoadColor.A < 1)
@@ -334,7 +334,7 @@ namespace PesterOuya
 					FadeToggle = false;
 				}
 			}
-			if(!FadeToggle)
+			if(!FadeToggle && RoadColor.A < 255)
 			{
 				RoadColor.A += 1;
 			}

@@ -146,7 +146,7 @@ namespace PesterOuya.Tests
         }
 
         [Fact]
-        public void LeftStickAloneStepsControllerSensitivityRoundOneToFive()
+        public void ArrowsAndLeftStickStepControllerSensitivityRoundOneToFive()
         {
             Play.WithGame(game =>
             {
@@ -160,9 +160,10 @@ namespace PesterOuya.Tests
                 Assert.Equal(2, game.OptionChoice);
 
                 game.Tap(Keys.Right);
-                Assert.Equal(2, game.Get<float>("Menuinst.ContSense"));
+                Assert.Equal(3, game.Get<float>("Menuinst.ContSense"));
                 game.PushLeftStick(1);
-                Assert.Equal(0.4f, game.ControlSens);
+                Assert.Equal(0.6f, game.ControlSens);
+                game.Tap(Keys.Left);
                 game.PushLeftStick(-1);
                 game.PushLeftStick(-1);
                 game.PushLeftStick(-1);

@@ -136,7 +136,7 @@ namespace PesterOuya.Tests
         }
 
         // A virtual game pad in SDL, which MonoGame takes as pad One. Its buttons follow SDL's
-        // controller order: A, B, X, Y, Back, Guide, Start, ...
+        // controller order: A, B, X, Y, Back, Guide, Start, the sticks, the shoulders, the D-pad.
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickAttachVirtual(int type, int axes, int buttons, int hats);
         [DllImport("libSDL2-2.0.so.0")] static extern IntPtr SDL_JoystickOpen(int index);
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickSetVirtualButton(IntPtr pad, int button, byte down);
@@ -145,7 +145,7 @@ namespace PesterOuya.Tests
         [DllImport("libSDL2-2.0.so.0")] static extern int SDL_JoystickDetachVirtual(int index);
         static IntPtr pad;
 
-        public enum PadButton { A, B, X, Y, Back, Guide, Start }
+        public enum PadButton { A, B, X, Y, Back, Guide, Start, LeftStick, RightStick, LeftShoulder, RightShoulder, DPadUp, DPadDown, DPadLeft, DPadRight }
 
         public static void PlugInPad(this Game1 game)
         {

@@ -77,6 +77,28 @@ namespace PesterOuya.Tests
         }
 
         [Fact]
+        public void LevelUpDropsAPowerUpAndOneThatFallsPastTheBottomMakesWayForTheNext()
+        {
+            Play.WithGame(game =>
+            {
+                game.ToRound();
+                SkipCountIn(game);
+                game.Set("Textinst.IntScore", 1001);
+                game.Frames(1);
+                Assert.True(game.Get<bool>("Oncominginst.ShowPower"));
+
+                // Item 2 falls, and is let past the bottom of the screen.
+                game.Set("Oncominginst.PowerUpRand", 30);
+                var item = game.Get<Rectangle>("Oncominginst.Power2Rec");
+                item.Y = 698;
+                game.Set("Oncominginst.Power2Rec", item);
+                game.Frames(2);
+                Assert.False(game.Get<bool>("Oncominginst.ShowPower"));
+                Assert.Equal(-38, game.Get<Rectangle>("Oncominginst.Power2Rec").Y);
+            });
+        }
+
+        [Fact]
         public void ReverseFromLevelSelectMovesTheShipAgainstTheArrows()
         {
             Play.WithGame(game =>

@@ -40,6 +40,15 @@ namespace PesterOuya.Tests
 
                 Assert.Equal(41000, game.Get<int>("SaveGameInst.TempushighScore"));
                 Assert.Equal(0, game.Get<int>("SaveGameInst.highScore"));
+
+                // Boss Survival has a Tempus slot of its own.
+                game.Set("Oncominginst.Survive", true);
+                game.Set("BossMode", true);
+                game.Set("Textinst.IntHighScore", 52000);
+                game.GameReset();
+                Assert.Equal(52000, game.Get<int>("SaveGameInst.TempushighScore5"));
+                Assert.Equal(0, game.Get<int>("SaveGameInst.TempushighScore2"));
+                Assert.Equal(0, game.Get<int>("SaveGameInst.TempushighScore3"));
             });
             var loaded = new SaveGame();
             loaded.TempusLoad();

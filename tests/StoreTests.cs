@@ -46,6 +46,12 @@ namespace PesterOuya.Tests
                 Activity1.PurchaseFacade = store;
                 game.Frames(1);
                 game.PlugInPad();
+                // Right on the pad walks the store buttons from Get Products on to Pause.
+                for (int i = 0; i < 4; i++)
+                {
+                    game.Press(Play.PadButton.DPadRight);
+                }
+                Assert.Same(game.Get<object>("BtnPause"), game.Get<object>("m_focusManager.SelectedButton"));
                 game.ToTitle();
                 game.Tap(Keys.Enter);
                 Assert.Equal(1, game.Get<int>("Menuinst.MenuTick"));
