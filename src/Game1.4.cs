@@ -22,7 +22,6 @@ namespace PesterOuya
 
 
             KeyboardState keystate = Keyboard.GetState();
-            GamePadState gamepadstate = GamePad.GetState(this.controllingPlayer);
 
             if (this.ShowBuyScreen)
             {
@@ -46,45 +45,45 @@ namespace PesterOuya
                     // Input on the buy screen is accepted only once the overlay alpha is above 245
                     // out of 255. Closing sets alpha back to 0, so the same gate applies the next
                     // time the screen appears.
-                    if (this.BuyScreenColor.A > Convert.ToByte(245))
+                    if (this.BuyScreenColor.A > 245)
                     {
                         // MenuOn is set before the menu block below is checked, so the menu code
                         // runs in this same frame. An Enter press that closed the buy screen is
                         // still a new press there.
                         this.MenuOn = true;
                         this.GameReset();
-                        this.BuyScreenColor.A = Convert.ToByte(0);
+                        this.BuyScreenColor.A = 0;
                         this.ShowBuyScreen = false;
                     }
                 }
                 if (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter))
                 {
-                    if (this.BuyScreenColor.A > Convert.ToByte(245))
+                    if (this.BuyScreenColor.A > 245)
                     {
                         this.MenuOn = true;
                         this.GameReset();
-                        this.BuyScreenColor.A = Convert.ToByte(0);
+                        this.BuyScreenColor.A = 0;
                         this.ShowBuyScreen = false;
                     }
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.B == ButtonState.Pressed && this.previousGamePadState.Buttons.B == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
+                if (GamePad.GetState(this.controllingPlayer).Buttons.B == ButtonState.Pressed && this.previousGamePadState.Buttons.B == ButtonState.Released && this.BuyScreenColor.A > 245)
                 {
                     this.MenuOn = true;
                     this.GameReset();
-                    this.BuyScreenColor.A = Convert.ToByte(0);
+                    this.BuyScreenColor.A = 0;
                     this.ShowBuyScreen = false;
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
+                if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released && this.BuyScreenColor.A > 245)
                 {
                     // A on the buy screen starts a purchase and leaves the screen open. B and
                     // Start close it, as do Escape and Enter on the keyboard.
                     this.PurchaseMethod();
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
+                if (GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released && this.BuyScreenColor.A > 245)
                 {
                     this.MenuOn = true;
                     this.GameReset();
-                    this.BuyScreenColor.A = Convert.ToByte(0);
+                    this.BuyScreenColor.A = 0;
                     this.ShowBuyScreen = false;
                 }
             }
@@ -203,16 +202,14 @@ namespace PesterOuya
                             this.Shoot.Play();
                             ++this.ScreenOptionTick;
                         }
-                        // -0.800000011920929 is -0.8f widened to double. A stick push counts only
-                        // on the frame it crosses the threshold, so holding the stick does not
-                        // repeat. The push to the right uses MenuSensStart as its threshold
-                        // instead of this fixed value.
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.X > -0.800000011920929)
+                        // A stick push counts only on the frame it crosses MenuSensStart either
+                        // way, so holding the stick does not repeat.
+                        if (this.currentGamePadState.ThumbSticks.Left.X <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X > -this.MenuSensStart)
                         {
                             this.Shoot.Play();
                             --this.ScreenOptionTick;
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.X < (double)this.MenuSensStart)
+                        if (this.currentGamePadState.ThumbSticks.Left.X >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X < this.MenuSensStart)
                         {
                             this.Shoot.Play();
                             ++this.ScreenOptionTick;
@@ -224,30 +221,30 @@ namespace PesterOuya
                         {
                             Menuinst.ContSense -= 1f;
                             this.Shoot.Play();
-                            if ((double)Menuinst.ContSense < 1.0)
+                            if (Menuinst.ContSense < 1)
                                 Menuinst.ContSense = 5f;
                         }
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released) || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right)))
                         {
                             Menuinst.ContSense += 1f;
                             this.Shoot.Play();
-                            if ((double)Menuinst.ContSense > 5.0)
+                            if (Menuinst.ContSense > 5)
                                 Menuinst.ContSense = 1f;
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.X > -0.800000011920929)
+                        if (this.currentGamePadState.ThumbSticks.Left.X <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X > -this.MenuSensStart)
                         {
                             // ContSense stays within 1..5 and wraps around. Going from 1 down
                             // gives 0, which becomes 5; going from 5 up gives 6, which becomes 1.
                             Menuinst.ContSense -= 1f;
                             this.Shoot.Play();
-                            if ((double)Menuinst.ContSense < 1.0)
+                            if (Menuinst.ContSense < 1)
                                 Menuinst.ContSense = 5f;
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.X < (double)this.MenuSensStart)
+                        if (this.currentGamePadState.ThumbSticks.Left.X >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X < this.MenuSensStart)
                         {
                             Menuinst.ContSense += 1f;
                             this.Shoot.Play();
-                            if ((double)Menuinst.ContSense > 5.0)
+                            if (Menuinst.ContSense > 5)
                                 Menuinst.ContSense = 1f;
                         }
                     }
@@ -257,25 +254,25 @@ namespace PesterOuya
                         {
                             // Volume is clamped to 0..10, not wrapped. A press at either end plays
                             // the sound and leaves the value unchanged.
-                            if ((double)Menuinst.Volume > 0.0)
+                            if (Menuinst.Volume > 0)
                                 Menuinst.Volume -= 1f;
                             this.Shoot.Play();
                         }
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released) || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right)))
                         {
-                            if ((double)Menuinst.Volume < 10.0)
+                            if (Menuinst.Volume < 10)
                                 Menuinst.Volume += 1f;
                             this.Shoot.Play();
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.X > -0.800000011920929)
+                        if (this.currentGamePadState.ThumbSticks.Left.X <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X > -this.MenuSensStart)
                         {
-                            if ((double)Menuinst.Volume > 0.0)
+                            if (Menuinst.Volume > 0)
                                 Menuinst.Volume -= 1f;
                             this.Shoot.Play();
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.X >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.X < (double)this.MenuSensStart)
+                        if (this.currentGamePadState.ThumbSticks.Left.X >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X < this.MenuSensStart)
                         {
-                            if ((double)Menuinst.Volume < 10.0)
+                            if (Menuinst.Volume < 10)
                                 Menuinst.Volume += 1f;
                             this.Shoot.Play();
                         }
@@ -360,7 +357,6 @@ namespace PesterOuya
 
                         if (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter))
                         {
-                            GamePad.GetState(this.controllingPlayer);
                             this.LaserVibe = true;
                             // The vibration only happens while the screen option is on
                             // (ScreenOptionTick 1).
@@ -375,7 +371,6 @@ namespace PesterOuya
                         }
                         if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released)
                         {
-                            GamePad.GetState(this.controllingPlayer);
                             this.LaserVibe = true;
                             if (this.ScreenOptionTick == 1)
                                 this.Vibrate(0.4f, 0.4f);
@@ -392,12 +387,12 @@ namespace PesterOuya
                     // prompt or the credits are showing.
                     if (!this.Menuinst.showScore && !this.ShowTheTrial && (!this.ShowExit && !this.Menuinst.ShowCredit))
                     {
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.Y >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.Y < (double)this.MenuSensStart)
+                        if (this.currentGamePadState.ThumbSticks.Left.Y >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y < this.MenuSensStart)
                         {
                             ++this.OptionChoice;
                             this.MenuSelect.Play();
                         }
-                        if ((double)this.currentGamePadState.ThumbSticks.Left.Y <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.Y > -0.800000011920929)
+                        if (this.currentGamePadState.ThumbSticks.Left.Y <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y > -this.MenuSensStart)
                         {
                             --this.OptionChoice;
                             this.MenuSelect.Play();
@@ -483,7 +478,7 @@ namespace PesterOuya
                         // GameMode 1 or 2 and go to level select with the cursor on row 1. Row 3
                         // goes to MenuTick 3, and row 4 opens MenuTick 5 on page 1 with the cursor
                         // on row 1.
-                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < (byte)152 && this.OptionChoice == 1)
+                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 1)
                         {
                             if ((GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released) || (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter)))
                             {
@@ -500,7 +495,7 @@ namespace PesterOuya
                                 this.MusicChoice = 1;
                             }
                         }
-                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < (byte)152 && this.OptionChoice == 2)
+                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 2)
                         {
                             if ((GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released) || (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter)))
                             {
@@ -517,7 +512,7 @@ namespace PesterOuya
                                 this.MusicChoice = 1;
                             }
                         }
-                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < (byte)152 && this.OptionChoice == 3)
+                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 3)
                         {
                             if ((GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released) || (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter)))
                             {
@@ -530,7 +525,7 @@ namespace PesterOuya
                                 this.Menuinst.MenuTick = 3;
                             }
                         }
-                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < (byte)152 && this.OptionChoice == 4)
+                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 4)
                         {
                             if ((GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released) || (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter)))
                             {
@@ -547,7 +542,7 @@ namespace PesterOuya
                                 this.OptionChoice = 1;
                             }
                         }
-                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < (byte)152 && this.OptionChoice == 5)
+                        if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 5)
                         {
                             if ((GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released) || (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter)))
                                 Exit();
@@ -561,9 +556,9 @@ namespace PesterOuya
                 }
                 // Level select uses the same BackColor gate as the main menu, so nothing on this
                 // screen reacts while the gate is closed.
-                if (this.Menuinst.MenuTick == 2 && Menuinst.BackColor.B < (byte)152)
+                if (this.Menuinst.MenuTick == 2 && Menuinst.BackColor.B < 152)
                 {
-                    if ((double)this.currentGamePadState.ThumbSticks.Left.X <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.X > -0.800000011920929 || (GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed && this.previousGamePadState.DPad.Left == ButtonState.Released || (keystate.IsKeyDown(Keys.Left) && this.PreviousKeyState.IsKeyUp(Keys.Left))))
+                    if (this.currentGamePadState.ThumbSticks.Left.X <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X > -this.MenuSensStart || (GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed && this.previousGamePadState.DPad.Left == ButtonState.Released || (keystate.IsKeyDown(Keys.Left) && this.PreviousKeyState.IsKeyUp(Keys.Left))))
                     {
                         // In stage 2, left and right flip the highlighted toggle: row 6 Beginner,
                         // row 7 Duo, row 8 Reverse.
@@ -620,7 +615,7 @@ namespace PesterOuya
                                 --Menuinst.ShipInt;
                         }
                     }
-                    if ((double)this.currentGamePadState.ThumbSticks.Left.X >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.X < (double)this.MenuSensStart || (GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right))))
+                    if (this.currentGamePadState.ThumbSticks.Left.X >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X < this.MenuSensStart || (GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right))))
                     {
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
@@ -988,59 +983,59 @@ namespace PesterOuya
                     // Up and down move MusicChoice. Stage 1 wraps it within 0..GameModeTick: with
                     // GameModeTick 4, 5 becomes 0 and -1 becomes 4. Stage 2 wraps it within 6..8,
                     // and stage 3 moves the extras cursor, wrapping within 1..4.
-                    if ((double)this.currentGamePadState.ThumbSticks.Left.Y >= (double)this.MenuSensStart && (double)this.previousGamePadState.ThumbSticks.Left.Y < (double)this.MenuSensStart)
+                    if (this.currentGamePadState.ThumbSticks.Left.Y >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y < this.MenuSensStart)
                     {
                         this.MenuSelect.Play();
                         ++this.MusicChoice;
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
                             Menuinst.Unav = "";
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             ++this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
-                    if ((double)this.currentGamePadState.ThumbSticks.Left.Y <= -0.800000011920929 && (double)this.previousGamePadState.ThumbSticks.Left.Y > -0.800000011920929)
+                    if (this.currentGamePadState.ThumbSticks.Left.Y <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y > -this.MenuSensStart)
                     {
                         --this.MusicChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             --this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
                     if (keystate.IsKeyDown(Keys.Down) && this.PreviousKeyState.IsKeyUp(Keys.Down))
@@ -1049,25 +1044,25 @@ namespace PesterOuya
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             ++this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
                     if (GamePad.GetState(this.controllingPlayer).DPad.Down == ButtonState.Pressed && this.previousGamePadState.DPad.Down == ButtonState.Released)
@@ -1076,25 +1071,25 @@ namespace PesterOuya
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             ++this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
                     if (keystate.IsKeyDown(Keys.Up) && this.PreviousKeyState.IsKeyUp(Keys.Up))
@@ -1103,25 +1098,25 @@ namespace PesterOuya
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             --this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
                     if (GamePad.GetState(this.controllingPlayer).DPad.Up == ButtonState.Pressed && this.previousGamePadState.DPad.Up == ButtonState.Released)
@@ -1130,25 +1125,25 @@ namespace PesterOuya
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if ((int)this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = (short)0;
-                            if ((int)this.MusicChoice < 0)
-                                this.MusicChoice = (short)this.GameModeTick;
+                            if (this.MusicChoice > this.GameModeTick)
+                                this.MusicChoice = 0;
+                            if (this.MusicChoice < 0)
+                                this.MusicChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > (short)8)
-                                this.MusicChoice = (short)6;
-                            if (this.MusicChoice < (short)6)
-                                this.MusicChoice = (short)8;
+                            if (this.MusicChoice > 8)
+                                this.MusicChoice = 6;
+                            if (this.MusicChoice < 6)
+                                this.MusicChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
                             --this.ExtraTick;
                             if (this.ExtraTick > 4)
-                                this.ExtraTick = (short)1;
+                                this.ExtraTick = 1;
                             if (this.ExtraTick < 1)
-                                this.ExtraTick = (short)4;
+                                this.ExtraTick = 4;
                         }
                     }
                     // Extras cursor: 1 background, 2 music, 3 display layout, 4 ship. The same
@@ -1381,7 +1376,7 @@ namespace PesterOuya
                             this.BossMode = true;
                             // In this row the timer ends at 99, because this assignment comes
                             // after the mode-dependent branch above.
-                            Textinst.IntTimer = (short)99;
+                            Textinst.IntTimer = 99;
                             this.Oncominginst.Survive = false;
                             this.Rivalinst.Pacify = false;
                             this.Oncominginst.ShotMode = 2;
@@ -1502,7 +1497,7 @@ namespace PesterOuya
                             // mode fields written while a row from 0 to 5 was highlighted are not
                             // touched by rows 6..8, so they carry into the game.
                             if (this.Menuinst.LevelMenuSplit == 1)
-                                this.MusicChoice = (short)6;
+                                this.MusicChoice = 6;
                             // Stages run 1 (mode list), 2 (toggles), 3 (extras). Going past 3
                             // starts the game below. A stage of 0 does not advance here.
                             if (this.Menuinst.LevelMenuSplit >= 1)
@@ -1512,7 +1507,7 @@ namespace PesterOuya
                                 // Opaque white puts BackColor.B at 255. That closes the B < 152
                                 // gates on the main menu and level select until the value drops
                                 // back below 152.
-                                Menuinst.BackColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue);
+                                Menuinst.BackColor = Color.White;
                                 this.MenuOn = false;
                                 this.Menuinst.MenuTick = 0;
                                 // Starting positions are 310 x / 400 y for the first ship and 350
@@ -1533,12 +1528,12 @@ namespace PesterOuya
                             {
                                 this.Chosen.Play();
                                 if (this.Menuinst.LevelMenuSplit == 1)
-                                    this.MusicChoice = (short)6;
+                                    this.MusicChoice = 6;
                                 if (this.Menuinst.LevelMenuSplit >= 1)
                                     ++this.Menuinst.LevelMenuSplit;
                                 if (this.Menuinst.LevelMenuSplit > 3)
                                 {
-                                    Menuinst.BackColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue);
+                                    Menuinst.BackColor = Color.White;
                                     this.MenuOn = false;
                                     this.Menuinst.MenuTick = 0;
                                     this.Oncominginst.Position = 310;
@@ -1565,14 +1560,14 @@ namespace PesterOuya
                     GestureSample gestureSample = TouchPanel.ReadGesture();
                     // Touch input follows the same screen and BackColor gate as the pad input on
                     // level select.
-                    if (this.Menuinst.MenuTick == 2 && Menuinst.BackColor.B < (byte)152)
+                    if (this.Menuinst.MenuTick == 2 && Menuinst.BackColor.B < 152)
                     {
                         // Touch areas are in screen pixels. The track rows are 50 px tall bands at
                         // y 180, 280, 380 and 480, mapped to tracks 1, 5, 3 and 4 in that order.
                         // Each hit starts the track at once instead of going through PlaySong.
-                        if ((double)gestureSample.Position.X > 100.0 && (double)gestureSample.Position.X < 380.0 && ((double)gestureSample.Position.Y > 180.0 && (double)gestureSample.Position.Y < 230.0))
+                        if (gestureSample.Position.X > 100 && gestureSample.Position.X < 380 && (gestureSample.Position.Y > 180 && gestureSample.Position.Y < 230))
                         {
-                            AudioInst.PlayTime = (short)1;
+                            AudioInst.PlayTime = 1;
                             AudioInst.Music();
                             Menuinst.color1 = Color.Yellow;
                             Menuinst.color2 = Color.White;
@@ -1581,9 +1576,9 @@ namespace PesterOuya
                             Menuinst.color5 = Color.White;
                             Menuinst.color6 = Color.White;
                         }
-                        if ((double)gestureSample.Position.X > 100.0 && (double)gestureSample.Position.X < 380.0 && ((double)gestureSample.Position.Y > 280.0 && (double)gestureSample.Position.Y < 330.0))
+                        if (gestureSample.Position.X > 100 && gestureSample.Position.X < 380 && (gestureSample.Position.Y > 280 && gestureSample.Position.Y < 330))
                         {
-                            AudioInst.PlayTime = (short)5;
+                            AudioInst.PlayTime = 5;
                             AudioInst.Music();
                             Menuinst.color1 = Color.White;
                             Menuinst.color2 = Color.Yellow;
@@ -1592,7 +1587,7 @@ namespace PesterOuya
                             Menuinst.color5 = Color.White;
                             Menuinst.color6 = Color.White;
                         }
-                        if ((double)gestureSample.Position.X > 70.0 && (double)gestureSample.Position.X < 400.0 && ((double)gestureSample.Position.Y > 380.0 && (double)gestureSample.Position.Y < 430.0))
+                        if (gestureSample.Position.X > 70 && gestureSample.Position.X < 400 && (gestureSample.Position.Y > 380 && gestureSample.Position.Y < 430))
                         {
                             Menuinst.color1 = Color.White;
                             Menuinst.color2 = Color.White;
@@ -1600,10 +1595,10 @@ namespace PesterOuya
                             Menuinst.color4 = Color.White;
                             Menuinst.color5 = Color.White;
                             Menuinst.color6 = Color.White;
-                            AudioInst.PlayTime = (short)3;
+                            AudioInst.PlayTime = 3;
                             AudioInst.Music();
                         }
-                        if ((double)gestureSample.Position.X > 70.0 && (double)gestureSample.Position.X < 400.0 && ((double)gestureSample.Position.Y > 480.0 && (double)gestureSample.Position.Y < 530.0))
+                        if (gestureSample.Position.X > 70 && gestureSample.Position.X < 400 && (gestureSample.Position.Y > 480 && gestureSample.Position.Y < 530))
                         {
                             Menuinst.color1 = Color.White;
                             Menuinst.color2 = Color.White;
@@ -1611,20 +1606,20 @@ namespace PesterOuya
                             Menuinst.color4 = Color.Yellow;
                             Menuinst.color5 = Color.White;
                             Menuinst.color6 = Color.White;
-                            AudioInst.PlayTime = (short)4;
+                            AudioInst.PlayTime = 4;
                             AudioInst.Music();
                         }
                         // The volume strip at y 600..700 is split at x 200: the left part lowers
                         // volume and the right part raises it. Volume stays within 0..10.
-                        if ((double)gestureSample.Position.X > 80.0 && (double)gestureSample.Position.X < 200.0 && ((double)gestureSample.Position.Y > 600.0 && (double)gestureSample.Position.Y < 700.0) && (double)Menuinst.Volume > 0.0)
+                        if (gestureSample.Position.X > 80 && gestureSample.Position.X < 200 && (gestureSample.Position.Y > 600 && gestureSample.Position.Y < 700) && Menuinst.Volume > 0)
                             Menuinst.Volume -= 1f;
-                        if ((double)gestureSample.Position.X > 200.0 && (double)gestureSample.Position.X < 400.0 && ((double)gestureSample.Position.Y > 600.0 && (double)gestureSample.Position.Y < 700.0) && (double)Menuinst.Volume < 10.0)
+                        if (gestureSample.Position.X > 200 && gestureSample.Position.X < 400 && (gestureSample.Position.Y > 600 && gestureSample.Position.Y < 700) && Menuinst.Volume < 10)
                             Menuinst.Volume += 1f;
                         // A tap anywhere across the bottom band, y 730..800 over the full 480 px
                         // width, leaves the menu and starts the game.
-                        if ((double)gestureSample.Position.X > 0.0 && (double)gestureSample.Position.X < 480.0 && ((double)gestureSample.Position.Y > 730.0 && (double)gestureSample.Position.Y < 800.0))
+                        if (gestureSample.Position.X > 0 && gestureSample.Position.X < 480 && (gestureSample.Position.Y > 730 && gestureSample.Position.Y < 800))
                         {
-                            Menuinst.BackColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue);
+                            Menuinst.BackColor = Color.White;
                             this.MenuOn = false;
                             this.Menuinst.MenuTick = 0;
                         }
@@ -1665,14 +1660,14 @@ namespace PesterOuya
                 // DuoOn when that toggle is changed with left on level select.
                 if (this.Oncominginst.Duel)
                 {
-                    if ((double)this.currentGamePadState.ThumbSticks.Right.X > (double)this.ControlSens || keystate.IsKeyDown(Keys.H))
+                    if (this.currentGamePadState.ThumbSticks.Right.X > this.ControlSens || keystate.IsKeyDown(Keys.H))
                     {
                         // The bound is tested before the step, so the position can go past it by
                         // up to MoveSpeed - 1. For example, 436 + 6 = 442. The three shot
                         // rectangles move by the same amount to stay aligned with the second ship.
                         if (this.Oncominginst.Position3 < 440 && !this.CollisionDetect && !this.GameOver)
                         {
-                            this.Oncominginst.PlayerSource2.Y = (short)136;
+                            this.Oncominginst.PlayerSource2.Y = 136;
 
                             // At MoveSpeed 5, crossing from the start x of 350 to the 440 bound
                             // takes 18 frames.
@@ -1685,9 +1680,9 @@ namespace PesterOuya
                             }
                         }
                     }
-                    else if ((double)this.currentGamePadState.ThumbSticks.Right.X < -(double)this.ControlSens || keystate.IsKeyDown(Keys.F))
+                    else if (this.currentGamePadState.ThumbSticks.Right.X < -this.ControlSens || keystate.IsKeyDown(Keys.F))
                     {
-                        this.Oncominginst.PlayerSource2.Y = (short)68;
+                        this.Oncominginst.PlayerSource2.Y = 68;
                         if (this.Oncominginst.Position3 > 200 && !this.CollisionDetect && !this.GameOver)
                         {
                             this.Oncominginst.Position3 = this.Oncominginst.Position3 - this.MoveSpeed;
@@ -1699,23 +1694,23 @@ namespace PesterOuya
                             }
                         }
                     }
-                    if ((double)this.currentGamePadState.ThumbSticks.Right.Y > (double)this.ControlSens || keystate.IsKeyDown(Keys.G))
+                    if (this.currentGamePadState.ThumbSticks.Right.Y > this.ControlSens || keystate.IsKeyDown(Keys.G))
                     {
                         if (this.Oncominginst.Position4 < 400 && !this.CollisionDetect && !this.GameOver)
                             this.Oncominginst.Position4 = this.Oncominginst.Position4 + this.MoveSpeed;
                     }
-                    else if ((double)this.currentGamePadState.ThumbSticks.Right.Y < -(double)this.ControlSens || keystate.IsKeyDown(Keys.T))
+                    else if (this.currentGamePadState.ThumbSticks.Right.Y < -this.ControlSens || keystate.IsKeyDown(Keys.T))
                     {
                         if (!this.CollisionDetect && !this.GameOver && this.Oncominginst.Position4 > 50)
                         {
-                            this.Oncominginst.PlayerSource2.X = (short)0;
+                            this.Oncominginst.PlayerSource2.X = 0;
                             this.Oncominginst.Position4 = this.Oncominginst.Position4 - this.MoveSpeed;
                         }
                     }
                     // Compares exact float values: 0 and ±0.1 widened to double. Any other small
                     // stick reading below ControlSens keeps the last tilt sprite row.
                     if (((double)this.currentGamePadState.ThumbSticks.Right.X == 0.0 || (double)this.currentGamePadState.ThumbSticks.Right.X == 0.100000001490116 || (double)this.currentGamePadState.ThumbSticks.Right.X == -0.100000001490116))
-                        this.Oncominginst.PlayerSource2.Y = (short)0;
+                        this.Oncominginst.PlayerSource2.Y = 0;
                 }
             }
             if (this.SwitchControls)
@@ -1723,24 +1718,24 @@ namespace PesterOuya
                 // With SwitchControls set, horizontal input is mirrored: right lowers Position and
                 // left raises it. Vertical input is mirrored too. PlayerRec is shifted by the same
                 // amount so it stays in step with Position.
-                if (((double)this.currentGamePadState.ThumbSticks.Left.X > (double)this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed || keystate.IsKeyDown(Keys.Right)) && (this.Oncominginst.Position > 200 && !this.CollisionDetect && !this.GameOver))
+                if ((this.currentGamePadState.ThumbSticks.Left.X > this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed || keystate.IsKeyDown(Keys.Right)) && (this.Oncominginst.Position > 200 && !this.CollisionDetect && !this.GameOver))
                 {
                     this.Oncominginst.Position = this.Oncominginst.Position - this.MoveSpeed;
                     this.Oncominginst.PlayerRec.X -= this.MoveSpeed;
-                    this.Oncominginst.PlayerSource.Y = (short)68;
+                    this.Oncominginst.PlayerSource.Y = 68;
                 }
-                if (((double)this.currentGamePadState.ThumbSticks.Left.X < -(double)this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed || keystate.IsKeyDown(Keys.Left)) && (this.Oncominginst.Position < 440 && !this.CollisionDetect && !this.GameOver))
+                if ((this.currentGamePadState.ThumbSticks.Left.X < -this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed || keystate.IsKeyDown(Keys.Left)) && (this.Oncominginst.Position < 440 && !this.CollisionDetect && !this.GameOver))
                 {
                     this.Oncominginst.Position = this.Oncominginst.Position + this.MoveSpeed;
                     this.Oncominginst.PlayerRec.X += this.MoveSpeed;
-                    this.Oncominginst.PlayerSource.Y = (short)138;
+                    this.Oncominginst.PlayerSource.Y = 138;
                 }
-                if (((double)this.currentGamePadState.ThumbSticks.Left.Y > (double)this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Down == ButtonState.Pressed || keystate.IsKeyDown(Keys.Down)) && (this.Oncominginst.Position2 > 50 && !this.CollisionDetect && !this.GameOver))
+                if ((this.currentGamePadState.ThumbSticks.Left.Y > this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Down == ButtonState.Pressed || keystate.IsKeyDown(Keys.Down)) && (this.Oncominginst.Position2 > 50 && !this.CollisionDetect && !this.GameOver))
                 {
                     this.Oncominginst.Position2 = this.Oncominginst.Position2 - this.MoveSpeed;
                     this.Oncominginst.PlayerRec.Y -= this.MoveSpeed;
                 }
-                if (((double)this.currentGamePadState.ThumbSticks.Left.Y < -(double)this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Up == ButtonState.Pressed || keystate.IsKeyDown(Keys.Up)) && (!this.CollisionDetect && !this.GameOver && this.Oncominginst.Position2 < 400))
+                if ((this.currentGamePadState.ThumbSticks.Left.Y < -this.ControlSens || GamePad.GetState(this.controllingPlayer).DPad.Up == ButtonState.Pressed || keystate.IsKeyDown(Keys.Up)) && (!this.CollisionDetect && !this.GameOver && this.Oncominginst.Position2 < 400))
                 {
                     this.Oncominginst.Position2 = this.Oncominginst.Position2 + this.MoveSpeed;
                     this.Oncominginst.PlayerRec.Y += this.MoveSpeed;
@@ -1748,27 +1743,27 @@ namespace PesterOuya
                 // The neutral sprite row is restored only when the stick reads exactly 0 or ±0.1
                 // and all four D-pad directions are released.
                 if (((double)this.currentGamePadState.ThumbSticks.Left.X == 0.0 || (double)this.currentGamePadState.ThumbSticks.Left.X == 0.100000001490116 || (double)this.currentGamePadState.ThumbSticks.Left.X == -0.100000001490116) && (GamePad.GetState(this.controllingPlayer).DPad.Up == ButtonState.Released && GamePad.GetState(this.controllingPlayer).DPad.Down == ButtonState.Released && GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Released && GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Released))
-                    this.Oncominginst.PlayerSource.Y = (short)0;
+                    this.Oncominginst.PlayerSource.Y = 0;
                 if (this.Oncominginst.Duel)
                 {
                     // The D-pad here is read from PlayerIndex.One, not controllingPlayer. When
                     // those are the same pad, one D-pad press moves both ships at once.
-                    if (((double)this.currentGamePadState.ThumbSticks.Right.X > (double)this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Right == ButtonState.Pressed || keystate.IsKeyDown(Keys.H)) && (this.Oncominginst.Position3 > 200 && !this.CollisionDetect && !this.GameOver))
+                    if ((this.currentGamePadState.ThumbSticks.Right.X > this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Right == ButtonState.Pressed || keystate.IsKeyDown(Keys.H)) && (this.Oncominginst.Position3 > 200 && !this.CollisionDetect && !this.GameOver))
                     {
                         this.Oncominginst.Position3 = this.Oncominginst.Position3 - this.MoveSpeed;
-                        this.Oncominginst.PlayerSource2.Y = (short)68;
+                        this.Oncominginst.PlayerSource2.Y = 68;
                     }
-                    if (((double)this.currentGamePadState.ThumbSticks.Right.X < -(double)this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Left == ButtonState.Pressed || keystate.IsKeyDown(Keys.F)) && (this.Oncominginst.Position3 < 440 && !this.CollisionDetect && !this.GameOver))
+                    if ((this.currentGamePadState.ThumbSticks.Right.X < -this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Left == ButtonState.Pressed || keystate.IsKeyDown(Keys.F)) && (this.Oncominginst.Position3 < 440 && !this.CollisionDetect && !this.GameOver))
                     {
                         this.Oncominginst.Position3 = this.Oncominginst.Position3 + this.MoveSpeed;
-                        this.Oncominginst.PlayerSource2.Y = (short)136;
+                        this.Oncominginst.PlayerSource2.Y = 136;
                     }
-                    if (((double)this.currentGamePadState.ThumbSticks.Right.Y > (double)this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Down == ButtonState.Pressed || keystate.IsKeyDown(Keys.G)) && (this.Oncominginst.Position4 > 50 && !this.CollisionDetect && !this.GameOver))
+                    if ((this.currentGamePadState.ThumbSticks.Right.Y > this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Down == ButtonState.Pressed || keystate.IsKeyDown(Keys.G)) && (this.Oncominginst.Position4 > 50 && !this.CollisionDetect && !this.GameOver))
                         this.Oncominginst.Position4 = this.Oncominginst.Position4 - this.MoveSpeed;
-                    if (((double)this.currentGamePadState.ThumbSticks.Right.Y < -(double)this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Up == ButtonState.Pressed || keystate.IsKeyDown(Keys.T)) && (!this.CollisionDetect && !this.GameOver && this.Oncominginst.Position4 < 400))
+                    if ((this.currentGamePadState.ThumbSticks.Right.Y < -this.ControlSens || GamePad.GetState(PlayerIndex.One).DPad.Up == ButtonState.Pressed || keystate.IsKeyDown(Keys.T)) && (!this.CollisionDetect && !this.GameOver && this.Oncominginst.Position4 < 400))
                         this.Oncominginst.Position4 = this.Oncominginst.Position4 + this.MoveSpeed;
                     if (((double)this.currentGamePadState.ThumbSticks.Right.X == 0.0 || (double)this.currentGamePadState.ThumbSticks.Right.X == 0.100000001490116 || (double)this.currentGamePadState.ThumbSticks.Right.X == -0.100000001490116))
-                        this.Oncominginst.PlayerSource2.Y = (short)0;
+                        this.Oncominginst.PlayerSource2.Y = 0;
                 }
             }
             // Stored only after every test above has run. Each key test pairs IsKeyDown on

@@ -468,7 +468,7 @@ namespace PesterOuya
                     int TI = 0;
                     do
                         {
-                        TextUpColor[TI].A = (byte)0;
+                        TextUpColor[TI].A = 0;
 
                         TI++;
                         }while (TI<51);
@@ -639,7 +639,7 @@ namespace PesterOuya
             do
             {
                 TextUpBool[counter] = false;
-                TextUpColor[counter].A =(byte)0;
+                TextUpColor[counter].A = 0;
                 TextUpVec[counter].X = 1000;
                 TextUpVec[counter].Y = 1000;
                 counter++;
