@@ -442,7 +442,7 @@ namespace PesterOuya
             {
                 GamePadState gamePadState = GamePad.GetState(controllingPlayer);
 
-                if (GamePad.GetState(controllingPlayer).Buttons.Back == ButtonState.Pressed && previousGamePadState.Buttons.Back == ButtonState.Released || (gamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B == ButtonState.Released) || (currentstate.IsKeyDown(Keys.Escape) && PreviousKeyState3.IsKeyUp(Keys.Escape)))
+                if (gamePadState.Buttons.Back == ButtonState.Pressed && previousGamePadState.Buttons.Back == ButtonState.Released || (gamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B == ButtonState.Released) || (currentstate.IsKeyDown(Keys.Escape) && PreviousKeyState3.IsKeyUp(Keys.Escape)))
                 {
                     if (Menuinst.LevelMenuSplit > 1)
                     {
@@ -895,10 +895,7 @@ namespace PesterOuya
 
                 }
                
-                   GamePadState gamePadState2 = GamePad.GetState(controllingPlayer);
-
-
-                if(gamePadState2.Buttons.X == ButtonState.Pressed && previousGamePadState.Buttons.X == ButtonState.Released || (currentstate.IsKeyDown(Keys.R) && PreviousKeyState2.IsKeyUp(Keys.R)))
+                if(gamePadState.Buttons.X == ButtonState.Pressed && previousGamePadState.Buttons.X == ButtonState.Released || (currentstate.IsKeyDown(Keys.R) && PreviousKeyState2.IsKeyUp(Keys.R)))
                 {
                     if (Pause == true)
                     {
