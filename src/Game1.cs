@@ -181,9 +181,9 @@ namespace PesterOuya
         {
             // Attached once here, so each click runs OnClick a single time.
             m_focusManager.OnClick += new EventHandler<FocusManager.ClickEventArgs>(OnClick);
-            // 333333 ticks of 100 ns is about 33.3 ms per frame, so Update aims at roughly 30
-            // frames per second. RunGameSpeed starts at the same value.
-            this.TargetElapsedTime = System.TimeSpan.FromTicks(333333);
+            // RunGameSpeed's 333333 ticks of 100 ns is about 33.3 ms per frame, so Update aims
+            // at roughly 30 frames per second.
+            this.TargetElapsedTime = System.TimeSpan.FromTicks(RunGameSpeed);
             SaveGameInst = new SaveGame();          
             Oncominginst = new Oncoming();           
             Roadinst = new Road();                      
