@@ -230,27 +230,19 @@ namespace PesterOuya
                 // the banner, and fades out from 331 on.
                 if (this.Introtick > 1 && this.Introtick < 70 && this.LogoColor.A < 255)
                 {
-                    this.LogoColor.A += 1;
-                    this.LogoColor.A += 1;
-                    this.LogoColor.A += 1;
+                    this.LogoColor.A += 3;
                 }
                 if (this.Introtick > 130 && this.Introtick < 200 && this.LogoColor.A > 0)
                 {
-                    this.LogoColor.A -= 1;
-                    this.LogoColor.A -= 1;
-                    this.LogoColor.A -= 1;
+                    this.LogoColor.A -= 3;
                 }
                 if (Introtick > 200 && Introtick < 270 && LogoColor.A < 255)
                 {
-                    this.LogoColor.A += 1;
-                    this.LogoColor.A += 1;
-                    this.LogoColor.A += 1;
+                    this.LogoColor.A += 3;
                 }
                 if (Introtick > 330 && LogoColor.A >  0)
                 {
-                    this.LogoColor.A -= 1;
-                    this.LogoColor.A -= 1;
-                    this.LogoColor.A -= 1;
+                    this.LogoColor.A -= 3;
                 }
 
                 // The logo shows only before frame 200 and the banner only after it. At exactly
@@ -402,11 +394,7 @@ namespace PesterOuya
                     // from 75, alpha reaches 200 after 25 frames, with the header moved 75 px.
                     if (FadeColor.A < 200)
                     {
-                        this.FadeColor.A += 1;
-                        this.FadeColor.A += 1;
-                        this.FadeColor.A += 1;
-                        this.FadeColor.A += 1;
-                        this.FadeColor.A += 1;
+                        this.FadeColor.A += 5;
                         this.MenuRec.Y -= 3;
                     }
 
