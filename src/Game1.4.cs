@@ -485,14 +485,14 @@ namespace PesterOuya
                                 this.Chosen.Play();
                                 this.GameMode = 1;
                                 this.Menuinst.MenuTick = 2;
-                                this.MusicChoice = 1;
+                                this.LevelChoice = 1;
                             }
                             if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released)
                             {
                                 this.Chosen.Play();
                                 this.GameMode = 1;
                                 this.Menuinst.MenuTick = 2;
-                                this.MusicChoice = 1;
+                                this.LevelChoice = 1;
                             }
                         }
                         if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 2)
@@ -502,14 +502,14 @@ namespace PesterOuya
                                 this.Chosen.Play();
                                 this.GameMode = 2;
                                 this.Menuinst.MenuTick = 2;
-                                this.MusicChoice = 1;
+                                this.LevelChoice = 1;
                             }
                             if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released)
                             {
                                 this.Chosen.Play();
                                 this.GameMode = 2;
                                 this.Menuinst.MenuTick = 2;
-                                this.MusicChoice = 1;
+                                this.LevelChoice = 1;
                             }
                         }
                         if (this.Menuinst.MenuTick == 1 && Menuinst.BackColor.B < 152 && this.OptionChoice == 3)
@@ -564,14 +564,14 @@ namespace PesterOuya
                         // row 7 Duo, row 8 Reverse.
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice == 6)
+                            if (this.LevelChoice == 6)
                             {
                                 if (Menuinst.BegginerOn)
                                     Menuinst.BegginerOn = false;
                                 else
                                     Menuinst.BegginerOn = true;
                             }
-                            if (this.MusicChoice == 7)
+                            if (this.LevelChoice == 7)
                             {
                                 // With left, DuoOn and Oncominginst.Duel are flipped together.
                                 // Duel is what enables the second ship's movement further down.
@@ -586,7 +586,7 @@ namespace PesterOuya
                                     this.Oncominginst.Duel = true;
                                 }
                             }
-                            if (this.MusicChoice == 8)
+                            if (this.LevelChoice == 8)
                             {
                                 if (Menuinst.ReverseOn)
                                     Menuinst.ReverseOn = false;
@@ -619,21 +619,21 @@ namespace PesterOuya
                     {
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice == 6)
+                            if (this.LevelChoice == 6)
                             {
                                 if (Menuinst.BegginerOn)
                                     Menuinst.BegginerOn = false;
                                 else
                                     Menuinst.BegginerOn = true;
                             }
-                            if (this.MusicChoice == 7)
+                            if (this.LevelChoice == 7)
                             {
                                 if (Menuinst.DuoOn)
                                     Menuinst.DuoOn = false;
                                 else
                                     Menuinst.DuoOn = true;
                             }
-                            if (this.MusicChoice == 8)
+                            if (this.LevelChoice == 8)
                             {
                                 if (Menuinst.ReverseOn)
                                     Menuinst.ReverseOn = false;
@@ -980,27 +980,27 @@ namespace PesterOuya
                     this.Roadinst.ScreenMode = Menuinst.DifficultyInt;
                     // The road takes FinalSelect, not BackGroundInt.
                     this.Roadinst.BackgroundSelecter = Menuinst.FinalSelect;
-                    // Up and down move MusicChoice. Stage 1 wraps it within 0..GameModeTick: with
+                    // Up and down move LevelChoice. Stage 1 wraps it within 0..GameModeTick: with
                     // GameModeTick 4, 5 becomes 0 and -1 becomes 4. Stage 2 wraps it within 6..8,
                     // and stage 3 moves the extras cursor, wrapping within 1..4.
                     if (this.currentGamePadState.ThumbSticks.Left.Y >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y < this.MenuSensStart)
                     {
                         this.MenuSelect.Play();
-                        ++this.MusicChoice;
+                        ++this.LevelChoice;
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
                             Menuinst.Unav = "";
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1013,21 +1013,21 @@ namespace PesterOuya
                     }
                     if (this.currentGamePadState.ThumbSticks.Left.Y <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.Y > -this.MenuSensStart)
                     {
-                        --this.MusicChoice;
+                        --this.LevelChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1040,21 +1040,21 @@ namespace PesterOuya
                     }
                     if (keystate.IsKeyDown(Keys.Down) && this.PreviousKeyState.IsKeyUp(Keys.Down))
                     {
-                        ++this.MusicChoice;
+                        ++this.LevelChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1067,21 +1067,21 @@ namespace PesterOuya
                     }
                     if (GamePad.GetState(this.controllingPlayer).DPad.Down == ButtonState.Pressed && this.previousGamePadState.DPad.Down == ButtonState.Released)
                     {
-                        ++this.MusicChoice;
+                        ++this.LevelChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1094,21 +1094,21 @@ namespace PesterOuya
                     }
                     if (keystate.IsKeyDown(Keys.Up) && this.PreviousKeyState.IsKeyUp(Keys.Up))
                     {
-                        --this.MusicChoice;
+                        --this.LevelChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1121,21 +1121,21 @@ namespace PesterOuya
                     }
                     if (GamePad.GetState(this.controllingPlayer).DPad.Up == ButtonState.Pressed && this.previousGamePadState.DPad.Up == ButtonState.Released)
                     {
-                        --this.MusicChoice;
+                        --this.LevelChoice;
                         this.MenuSelect.Play();
                         if (this.Menuinst.LevelMenuSplit == 1)
                         {
-                            if (this.MusicChoice > this.GameModeTick)
-                                this.MusicChoice = 0;
-                            if (this.MusicChoice < 0)
-                                this.MusicChoice = this.GameModeTick;
+                            if (this.LevelChoice > this.GameModeTick)
+                                this.LevelChoice = 0;
+                            if (this.LevelChoice < 0)
+                                this.LevelChoice = this.GameModeTick;
                         }
                         if (this.Menuinst.LevelMenuSplit == 2)
                         {
-                            if (this.MusicChoice > 8)
-                                this.MusicChoice = 6;
-                            if (this.MusicChoice < 6)
-                                this.MusicChoice = 8;
+                            if (this.LevelChoice > 8)
+                                this.LevelChoice = 6;
+                            if (this.LevelChoice < 6)
+                                this.LevelChoice = 8;
                         }
                         if (this.Menuinst.LevelMenuSplit == 3)
                         {
@@ -1179,7 +1179,7 @@ namespace PesterOuya
                     // Row 0 is the boss-only, one-hit mode. These fields are written on every
                     // frame the row is highlighted, not only on confirm. So whichever row is
                     // highlighted when stage 1 is confirmed decides the mode the game starts with.
-                    if (MusicChoice == 0)
+                    if (LevelChoice == 0)
                     {
                         if (GameMode == 1)
                         {
@@ -1219,7 +1219,7 @@ namespace PesterOuya
                         Menuinst.color5 = Color.White;
                         Menuinst.color6 = Color.White;
                     }
-                    if (this.MusicChoice == 1)
+                    if (this.LevelChoice == 1)
                     {
                         Menuinst.Unav = "";
                         Menuinst.color1 = Color.Yellow;
@@ -1240,7 +1240,7 @@ namespace PesterOuya
                         Menuinst.ExtraColor2 = Color.Gray;
                         Menuinst.ExtraColor3 = Color.Gray;
                         Menuinst.ExtraColor4 = Color.Gray;
-                        if (this.MusicChoice == 1)
+                        if (this.LevelChoice == 1)
                         {
                             if (this.GameMode == 1)
                             {
@@ -1279,7 +1279,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.White;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 2)
+                        if (this.LevelChoice == 2)
                         {
                             if (this.GameMode == 1)
                             {
@@ -1315,7 +1315,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.White;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 3)
+                        if (this.LevelChoice == 3)
                         {
                             if (this.GameMode == 1)
                             {
@@ -1352,7 +1352,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.White;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 4)
+                        if (this.LevelChoice == 4)
                         {
                             if (this.GameMode == 1)
                             {
@@ -1393,7 +1393,7 @@ namespace PesterOuya
                             Menuinst.color6 = Color.White;
                             Menuinst.color6 = Color.White;
                         }
-                        if (this.MusicChoice == 5)
+                        if (this.LevelChoice == 5)
                         {
                             Menuinst.color0 = Color.White;
                             Menuinst.color1 = Color.White;
@@ -1405,7 +1405,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.White;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 6)
+                        if (this.LevelChoice == 6)
                         {
                             Menuinst.color0 = Color.White;
                             Menuinst.color1 = Color.White;
@@ -1417,7 +1417,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.White;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 7)
+                        if (this.LevelChoice == 7)
                         {
                             Menuinst.color0 = Color.White;
                             Menuinst.color1 = Color.White;
@@ -1429,7 +1429,7 @@ namespace PesterOuya
                             Menuinst.color7 = Color.Yellow;
                             Menuinst.color8 = Color.White;
                         }
-                        if (this.MusicChoice == 8)
+                        if (this.LevelChoice == 8)
                         {
                             Menuinst.color0 = Color.White;
                             Menuinst.color1 = Color.White;
@@ -1442,7 +1442,7 @@ namespace PesterOuya
                             Menuinst.color8 = Color.Yellow;
                         }
 
-                        if (this.MusicChoice == 9)
+                        if (this.LevelChoice == 9)
                         {
                             Menuinst.color0 = Color.White;
                             Menuinst.color1 = Color.White;
@@ -1497,7 +1497,7 @@ namespace PesterOuya
                             // mode fields written while a row from 0 to 5 was highlighted are not
                             // touched by rows 6..8, so they carry into the game.
                             if (this.Menuinst.LevelMenuSplit == 1)
-                                this.MusicChoice = 6;
+                                this.LevelChoice = 6;
                             // Stages run 1 (mode list), 2 (toggles), 3 (extras). Going past 3
                             // starts the game below. A stage of 0 does not advance here.
                             if (this.Menuinst.LevelMenuSplit >= 1)
@@ -1528,7 +1528,7 @@ namespace PesterOuya
                             {
                                 this.Chosen.Play();
                                 if (this.Menuinst.LevelMenuSplit == 1)
-                                    this.MusicChoice = 6;
+                                    this.LevelChoice = 6;
                                 if (this.Menuinst.LevelMenuSplit >= 1)
                                     ++this.Menuinst.LevelMenuSplit;
                                 if (this.Menuinst.LevelMenuSplit > 3)

@@ -149,7 +149,7 @@ namespace PesterOuya
         public Color BuyScreenColor = new Color(255, 255, 255, 0);
         int IntroMusicTick;
         public bool Vibe = true;
-        public int OptionChoice = 1; public int MusicChoice = 1;                 
+        public int OptionChoice = 1; public int LevelChoice = 1;                 
 
         #region Ouya Enable Button Code
 

@@ -449,11 +449,11 @@ namespace PesterOuya
                         Menuinst.LevelMenuSplit--;
                         if (Menuinst.LevelMenuSplit == 1)
                         {
-                            MusicChoice = 1;
+                            LevelChoice = 1;
                         }
                         if (Menuinst.LevelMenuSplit == 2)
                         {
-                            MusicChoice = 6;
+                            LevelChoice = 6;
                         }
                     }
 

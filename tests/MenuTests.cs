@@ -69,17 +69,17 @@ namespace PesterOuya.Tests
                 Assert.Equal(1, game.Get<int>("Menuinst.LevelMenuSplit"));
                 // Only Classic (1) and Boss Survival (0) are open at first.
                 game.Tap(Keys.Up);
-                Assert.Equal(0, game.MusicChoice);
+                Assert.Equal(0, game.LevelChoice);
                 game.Tap(Keys.Up);
-                Assert.Equal(1, game.MusicChoice);
+                Assert.Equal(1, game.LevelChoice);
                 game.Tap(Keys.Down);
-                Assert.Equal(0, game.MusicChoice);
+                Assert.Equal(0, game.LevelChoice);
                 game.Tap(Keys.Down);
 
                 game.Frames(8);
                 game.Tap(Keys.Enter);
                 Assert.Equal(2, game.Get<int>("Menuinst.LevelMenuSplit"));
-                Assert.Equal(6, game.MusicChoice);
+                Assert.Equal(6, game.LevelChoice);
                 game.Tap(Keys.Down);
                 game.Tap(Keys.Right);
                 Assert.True(game.Get<bool>("Menuinst.DuoOn"));
@@ -97,10 +97,10 @@ namespace PesterOuya.Tests
 
                 game.Tap(Keys.Escape);
                 Assert.Equal(2, game.Get<int>("Menuinst.LevelMenuSplit"));
-                Assert.Equal(6, game.MusicChoice);
+                Assert.Equal(6, game.LevelChoice);
                 game.Tap(Keys.Escape);
                 Assert.Equal(1, game.Get<int>("Menuinst.LevelMenuSplit"));
-                Assert.Equal(1, game.MusicChoice);
+                Assert.Equal(1, game.LevelChoice);
                 game.Tap(Keys.Escape);
                 Assert.Equal(1, game.Get<int>("Menuinst.MenuTick"));
             });
