@@ -183,7 +183,7 @@ namespace PesterOuya
                     }
                 }
                 // On MenuTick 5, left and right change the row picked by OptionChoice: 1 is the
-                // screen switch, 2 is ContSense, and 3 is Volume. Rows 4 and 5 open scores and
+                // vibrate switch, 2 is ContSense, and 3 is Volume. Rows 4 and 5 open scores and
                 // credits on confirm further down. All of this is ignored while scores or credits
                 // are shown.
                 if (this.Menuinst.MenuTick == 5)
@@ -193,26 +193,26 @@ namespace PesterOuya
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Left == ButtonState.Pressed && this.previousGamePadState.DPad.Left == ButtonState.Released) || (keystate.IsKeyDown(Keys.Left) && this.PreviousKeyState.IsKeyUp(Keys.Left)))
                         {
                             this.Shoot.Play();
-                            // ScreenOptionTick only has two values, so both directions flip it.
+                            // VibrateOptionTick only has two values, so both directions flip it.
                             // The wrap below turns 0 into 2 and 3 into 1.
-                            --this.ScreenOptionTick;
+                            --this.VibrateOptionTick;
                         }
                         if ((GamePad.GetState(this.controllingPlayer).DPad.Right == ButtonState.Pressed && this.previousGamePadState.DPad.Right == ButtonState.Released) || (keystate.IsKeyDown(Keys.Right) && this.PreviousKeyState.IsKeyUp(Keys.Right)))
                         {
                             this.Shoot.Play();
-                            ++this.ScreenOptionTick;
+                            ++this.VibrateOptionTick;
                         }
                         // A stick push counts only on the frame it crosses MenuSensStart either
                         // way, so holding the stick does not repeat.
                         if (this.currentGamePadState.ThumbSticks.Left.X <= -this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X > -this.MenuSensStart)
                         {
                             this.Shoot.Play();
-                            --this.ScreenOptionTick;
+                            --this.VibrateOptionTick;
                         }
                         if (this.currentGamePadState.ThumbSticks.Left.X >= this.MenuSensStart && this.previousGamePadState.ThumbSticks.Left.X < this.MenuSensStart)
                         {
                             this.Shoot.Play();
-                            ++this.ScreenOptionTick;
+                            ++this.VibrateOptionTick;
                         }
                     }
                     if (this.OptionChoice == 2 && !this.Menuinst.showScore && !this.Menuinst.ShowCredit)
@@ -277,17 +277,17 @@ namespace PesterOuya
                             this.Shoot.Play();
                         }
                     }
-                    // Applied every frame on this screen, so ScreenOptionTick is always 1 or 2
+                    // Applied every frame on this screen, so VibrateOptionTick is always 1 or 2
                     // here. Value 1 means "On", and it is the value that allows the vibration when
                     // the main menu is entered.
-                    if (this.ScreenOptionTick > 2)
-                        this.ScreenOptionTick = 1;
-                    if (this.ScreenOptionTick < 1)
-                        this.ScreenOptionTick = 2;
-                    if (this.ScreenOptionTick == 1)
-                        Menuinst.ScreenSwitch = "On";
-                    if (this.ScreenOptionTick == 2)
-                        Menuinst.ScreenSwitch = "Off";
+                    if (this.VibrateOptionTick > 2)
+                        this.VibrateOptionTick = 1;
+                    if (this.VibrateOptionTick < 1)
+                        this.VibrateOptionTick = 2;
+                    if (this.VibrateOptionTick == 1)
+                        Menuinst.VibrateSwitch = "On";
+                    if (this.VibrateOptionTick == 2)
+                        Menuinst.VibrateSwitch = "Off";
                     // ParticleOptionTick is only normalized and mapped here. "Off" sets
                     // Rivalinst.OldExplo, and "On" clears it.
                     if (this.ParticleOptionTick > 2)
@@ -358,9 +358,9 @@ namespace PesterOuya
                         if (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter))
                         {
                             this.LaserVibe = true;
-                            // The vibration only happens while the screen option is on
-                            // (ScreenOptionTick 1).
-                            if (this.ScreenOptionTick == 1)
+                            // The vibration only happens while the vibrate option is on
+                            // (VibrateOptionTick 1).
+                            if (this.VibrateOptionTick == 1)
                                 this.Vibrate(0.4f, 0.4f);
                             this.OptionChoice = 1;
                             this.IntroBoom.Play();
@@ -372,7 +372,7 @@ namespace PesterOuya
                         if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released)
                         {
                             this.LaserVibe = true;
-                            if (this.ScreenOptionTick == 1)
+                            if (this.VibrateOptionTick == 1)
                                 this.Vibrate(0.4f, 0.4f);
                             this.OptionChoice = 1;
                             this.IntroBoom.Play();

@@ -347,7 +347,7 @@ namespace PesterOuya
                                 
                     RivalBatch.End();
                 }
-                if (ScreenOptionTick == 1)
+                if (VibrateOptionTick == 1)
                 {
                     
                     Vibrate(0.3f, 0.3f);

@@ -89,7 +89,7 @@ namespace PesterOuya
         public int WrongTick;
         public bool SwitchControls = false;
         public int HoldShootTick = 0, LevelUpTime = 0, LevelUpTime2 = 0, LevelUpTime3 = 0;
-        public int ScreenOptionTick = 1, ParticleOptionTick = 2, ShootTick = 0;
+        public int VibrateOptionTick = 1, ParticleOptionTick = 2, ShootTick = 0;
         public int GameMode = 0, ShowTimerTick = 0;
         SoundEffect Destroy, Shoot;
         SoundEffect Collect, IntroBoom;

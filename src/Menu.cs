@@ -39,7 +39,7 @@ namespace PesterOuya
 
         public int LevelMenuSplit = 1;
         public int SceenMode = 3;
-        public string ScreenSwitch = "On";
+        public string VibrateSwitch = "On";
         public string ParticleSwitch = "On";
         public int Tutinc = 1;
         public int MenuTick = -1;
@@ -704,7 +704,7 @@ namespace PesterOuya
                     optionpos.X = 190;
                     MenuBatch.DrawString(this.Font3, "Options", optionpos, Color.LightBlue);
                     optionpos.Y = 150;
-                    MenuBatch.DrawString(this.Font2, "Vibrate: " + this.ScreenSwitch,
+                    MenuBatch.DrawString(this.Font2, "Vibrate: " + this.VibrateSwitch,
                         optionpos, this.OptionColor1);
                     optionpos.Y = 200;
                     MenuBatch.DrawString(this.Font2, "Controller Sensitivity: " + ContSense,

@@ -119,10 +119,10 @@ namespace PesterOuya.Tests
                 Assert.Equal(1, game.OptionChoice);
 
                 game.Tap(Keys.Right);
-                Assert.Equal(2, game.ScreenOptionTick);
-                Assert.Equal("Off", game.Get<string>("Menuinst.ScreenSwitch"));
+                Assert.Equal(2, game.VibrateOptionTick);
+                Assert.Equal("Off", game.Get<string>("Menuinst.VibrateSwitch"));
                 game.Tap(Keys.Left);
-                Assert.Equal(1, game.ScreenOptionTick);
+                Assert.Equal(1, game.VibrateOptionTick);
 
                 game.Tap(Keys.Down);
                 game.Tap(Keys.Down);
