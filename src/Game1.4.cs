@@ -610,7 +610,7 @@ namespace PesterOuya
                                 this.PlaySong = true;
                             }
                             if (this.ExtraTick == 3)
-                                --Menuinst.DifficultyInt;
+                                --Menuinst.ScreenInt;
                             if (this.ExtraTick == 4)
                                 --Menuinst.ShipInt;
                         }
@@ -652,7 +652,7 @@ namespace PesterOuya
                                 this.PlaySong = true;
                             }
                             if (this.ExtraTick == 3)
-                                ++Menuinst.DifficultyInt;
+                                ++Menuinst.ScreenInt;
                             if (this.ExtraTick == 4)
                                 ++Menuinst.ShipInt;
                         }
@@ -958,26 +958,26 @@ namespace PesterOuya
                     if (Menuinst.ShipInt == 3)
                         Menuinst.ShipString = "Hornet";
                     this.Oncominginst.PlayerShipChoice = Menuinst.ShipInt;
-                    // DifficultyInt wraps within 1..6. Its labels are display layouts (scanlines,
+                    // ScreenInt wraps within 1..6. Its labels are display layouts (scanlines,
                     // overlay, vertical), and the value is copied into both screen-mode fields.
-                    if (Menuinst.DifficultyInt > 6)
-                        Menuinst.DifficultyInt = 1;
-                    if (Menuinst.DifficultyInt < 1)
-                        Menuinst.DifficultyInt = 6;
-                    if (Menuinst.DifficultyInt == 1)
-                        Menuinst.DifficultyString = "Arcade With scanlines";
-                    if (Menuinst.DifficultyInt == 2)
-                        Menuinst.DifficultyString = "Arcade Scanlines off";
-                    if (Menuinst.DifficultyInt == 3)
-                        Menuinst.DifficultyString = "No overlay";
-                    if (Menuinst.DifficultyInt == 4)
-                        Menuinst.DifficultyString = "No overlay or sides";
-                    if (Menuinst.DifficultyInt == 5)
-                        Menuinst.DifficultyString = "Vert 1";
-                    if (Menuinst.DifficultyInt == 6)
-                        Menuinst.DifficultyString = "Vert 2";
-                    Menuinst.SceenMode = Menuinst.DifficultyInt;
-                    this.Roadinst.ScreenMode = Menuinst.DifficultyInt;
+                    if (Menuinst.ScreenInt > 6)
+                        Menuinst.ScreenInt = 1;
+                    if (Menuinst.ScreenInt < 1)
+                        Menuinst.ScreenInt = 6;
+                    if (Menuinst.ScreenInt == 1)
+                        Menuinst.ScreenString = "Arcade With scanlines";
+                    if (Menuinst.ScreenInt == 2)
+                        Menuinst.ScreenString = "Arcade Scanlines off";
+                    if (Menuinst.ScreenInt == 3)
+                        Menuinst.ScreenString = "No overlay";
+                    if (Menuinst.ScreenInt == 4)
+                        Menuinst.ScreenString = "No overlay or sides";
+                    if (Menuinst.ScreenInt == 5)
+                        Menuinst.ScreenString = "Vert 1";
+                    if (Menuinst.ScreenInt == 6)
+                        Menuinst.ScreenString = "Vert 2";
+                    Menuinst.SceenMode = Menuinst.ScreenInt;
+                    this.Roadinst.ScreenMode = Menuinst.ScreenInt;
                     // The road takes FinalSelect, not BackGroundInt.
                     this.Roadinst.BackgroundSelecter = Menuinst.FinalSelect;
                     // Up and down move LevelChoice. Stage 1 wraps it within 0..GameModeTick: with

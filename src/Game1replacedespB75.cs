@@ -795,16 +795,16 @@ namespace PesterOuya
             //Drawing the game scaled to fit the render target size
             RivalBatch.Begin();
           
-            if(Menuinst.DifficultyInt <= 4)
+            if(Menuinst.ScreenInt <= 4)
             {
                 RivalBatch.Draw(renderTarget, new Rectangle(0,0,1920,1080),Color.White);
 
             }
-            if(Menuinst.DifficultyInt == 5)
+            if(Menuinst.ScreenInt == 5)
             {
                 RivalBatch.Draw(renderTarget,new Rectangle(1920,-670,2420,1925),null, Color.White,1.570f,new Vector2(0,0),SpriteEffects.None,0);
             }
-            if(Menuinst.DifficultyInt == 6)
+            if(Menuinst.ScreenInt == 6)
             {
 
                 RivalBatch.Draw(renderTarget,new Rectangle(0,1745,2420,1925),null, Color.White,4.71f,new Vector2(0,0),SpriteEffects.None,0);

@@ -22,13 +22,13 @@ namespace PesterOuya
         public string StringReverse = "OFF";
         public string BackGroundString = "Deep Space";
         public string MusicString = "Ambiance";
-        public string DifficultyString = "Normal";
+        public string ScreenString = "Normal";
         public string ShipString = "Classic";
 
         public int ShipInt = 1;
         public int BackGroundInt = 1;
         public int MusicInt = 1;
-        public int DifficultyInt = 3;
+        public int ScreenInt = 3;
 
         public Color BackGround1UnlockColor = Color.Gray;
         public Color Music1UnlockColor = Color.Gray;
@@ -588,7 +588,7 @@ namespace PesterOuya
                 MenuBatch.DrawString(this.Font1, this.MusicString, optionpos, Music1UnlockColor);
                 optionpos.Y = 395;
                 optionpos.X = 190;
-                MenuBatch.DrawString(this.Font1, "Screen:    " + this.DifficultyString, optionpos, this.ExtraColor3);
+                MenuBatch.DrawString(this.Font1, "Screen:    " + this.ScreenString, optionpos, this.ExtraColor3);
                 optionpos.Y = 425;
                 optionpos.X = 190;
                 MenuBatch.DrawString(this.Font1, "Player Ship:    " + this.ShipString, optionpos, this.ExtraColor4);
