@@ -5,11 +5,11 @@ namespace PesterOuya
 {
     class Audio
     {
-        public Song Driven;
-        public Song Tunneled;
-        public Song Trial;
-        public Song Emergence;
-        public Song BringEmOut;
+        public Song Drifted;
+        public Song HardNoise;
+        public Song MadMen;
+        public Song Strangled;
+        public Song Wicked;
         public Song ambiance;
         public Song Bonus1;
         public Song Bonus2;
@@ -18,33 +18,33 @@ namespace PesterOuya
 
         public void Music()
         {
-            // PlayTime picks the track: 1 Driven, 2 Trial, 3 BringEmOut, 4 Emergence, 5 Tunneled,
+            // PlayTime picks the track: 1 Drifted, 2 MadMen, 3 Wicked, 4 Strangled, 5 HardNoise,
             // 6 ambiance, 7 Bonus1, 8 Bonus2; any other value plays nothing.
             if (PlayTime == 1)
             {
-                MediaPlayer.Play(Driven);
+                MediaPlayer.Play(Drifted);
                 // Setting 9 marks the request handled, so calling Music every frame does not
                 // restart the song.
                 PlayTime = 9;
             }
             if (PlayTime == 2)
             {
-                MediaPlayer.Play(Trial);
+                MediaPlayer.Play(MadMen);
                 PlayTime = 9;
             }
             if (PlayTime == 3)
             {
-                MediaPlayer.Play(BringEmOut);
+                MediaPlayer.Play(Wicked);
                 PlayTime = 9;
             }
             if (PlayTime == 4)
             {
-                MediaPlayer.Play(Emergence);
+                MediaPlayer.Play(Strangled);
                 PlayTime = 9;
             }
             if (PlayTime == 5)
             {
-                MediaPlayer.Play(Tunneled);
+                MediaPlayer.Play(HardNoise);
                 PlayTime = 9;
             }
             if (PlayTime == 6)

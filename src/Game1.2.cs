@@ -133,16 +133,16 @@ namespace PesterOuya
                     Left = BtnGetUUID
                 };
 
-            // Field names and asset names differ here. The string passed to Load decides which
-            // track each field holds, so swap strings, not fields, to change the music.
+            // Each field is named after the track the level select shows for it; the "Driven"
+            // asset is the Arcade Ambiance track.
             AudioInst.Bonus1 = Content.Load<Song>("descent");
             AudioInst.Bonus2 = Content.Load<Song>("breakthru");
             AudioInst.ambiance = Content.Load<Song>("Driven");
-            AudioInst.Driven = Content.Load<Song>("Drifted");
-            AudioInst.Trial = Content.Load<Song>("Madmen");
-            AudioInst.BringEmOut = Content.Load<Song>("wicked");
-            AudioInst.Emergence = Content.Load<Song>("Strangled");
-            AudioInst.Tunneled = Content.Load<Song>("hardnoise");
+            AudioInst.Drifted = Content.Load<Song>("Drifted");
+            AudioInst.MadMen = Content.Load<Song>("Madmen");
+            AudioInst.Wicked = Content.Load<Song>("wicked");
+            AudioInst.Strangled = Content.Load<Song>("Strangled");
+            AudioInst.HardNoise = Content.Load<Song>("hardnoise");
 
             Ding = Content.Load<SoundEffect>("Ding");
             HyperSound = Content.Load<SoundEffect>("BombSound");
