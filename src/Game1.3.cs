@@ -19,16 +19,16 @@ namespace PesterOuya
         /// Runs every frame and both draws and advances the round, so the order of steps below
         /// matters.
         /// </summary>
-        void LoadEnemy(GameTime gameTime)
+        void PlayFrame(GameTime gameTime)
         {
             if (MenuOn)
             {
                 Menuinst.MenuScreen(MenuBatch, gameTime);
                 if (Menuinst.MenuTick >= 0)
                 {
-                    Menuinst.ShowParticle(gameTime, MenuBatch);
+                    Menuinst.DrawSides(gameTime, MenuBatch);
                 }
-                // MenuScreen or ShowParticle can clear MenuOn this frame, so the road sides are
+                // MenuScreen or DrawSides can clear MenuOn this frame, so the road sides are
                 // drawn on the frame the menu is left.
                 if (!MenuOn)
                 {

@@ -89,7 +89,7 @@ namespace PesterOuya
                 TextBatch.DrawString(Textinst.Font3, "" + Textinst.IntTimer, DuoVec, Textinst.TimerColor);
                 TextBatch.End();
                 Textinst.ShowTimer(TextBatch);
-                Texty(TextBatch);
+                DrawTimerLabels(TextBatch);
 
                 ShowTimerTick++;
                 // These checks run in this order and overlap, so the last match wins: 0–10 gives
@@ -1068,7 +1068,7 @@ namespace PesterOuya
         }
 
 
-        public void Texty(SpriteBatch TextBatch)
+        public void DrawTimerLabels(SpriteBatch TextBatch)
         {
             if (MainTextUpTicker > 16)
             {

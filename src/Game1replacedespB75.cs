@@ -825,7 +825,7 @@ namespace PesterOuya
             if(!Pause)
             {
                 
-                LoadEnemy(gameTime);
+                PlayFrame(gameTime);
             }
             
             

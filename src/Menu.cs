@@ -189,7 +189,7 @@ namespace PesterOuya
         /// </summary>
         public void MenuScreen(SpriteBatch MenuBatch, GameTime gameTime)
         {
-            #region particles
+            #region side art
             // Side art alpha rises 2 per frame after the intro and stops once it passes 250,
             // ending at 252.
             if (this.MenuTick >= 0)
@@ -448,8 +448,8 @@ namespace PesterOuya
                     MenuRec.Y = 5;
                 }
                 // SwitchScreen is advanced here in both state 0 and state 4. In state 4,
-                // DrawEnemies advances it again, so it moves 2 per frame there and takes 100
-                // frames to go from 200 to 400, where DrawEnemies returns to state 0.
+                // DrawHighScores advances it again, so it moves 2 per frame there and takes 100
+                // frames to go from 200 to 400, where DrawHighScores returns to state 0.
                 SwitchScreen++;
                 HeadingPos.Y = 410;
                 HeadingPos.X = 275;
@@ -683,7 +683,7 @@ namespace PesterOuya
             if (this.MenuTick == 4)
             {
          
-                DrawEnemies(MenuBatch);
+                DrawHighScores(MenuBatch);
             }
             // Credits and the score table are drawn on top of any state, so state 5 hides its own
             // text while either is open.
@@ -693,7 +693,7 @@ namespace PesterOuya
             }
             if (showScore)
             {
-                DrawEnemies(MenuBatch);
+                DrawHighScores(MenuBatch);
             }
           
             if (this.MenuTick == 5)
@@ -733,7 +733,7 @@ namespace PesterOuya
         /// <summary>
         /// Draws both high score tables and steps the enemy sprite-sheet frames by one each call.
         /// </summary>
-        public void DrawEnemies(SpriteBatch spritebatch)
+        public void DrawHighScores(SpriteBatch spritebatch)
         {
             if (this.MenuTick != 5)
             {
@@ -826,7 +826,7 @@ namespace PesterOuya
         /// <summary>
         /// Draws the left side panel art in its own batch, picked by SceenMode.
         /// </summary>
-        public void ShowParticle(GameTime gameTime, SpriteBatch MenuBatch)
+        public void DrawSides(GameTime gameTime, SpriteBatch MenuBatch)
         {
             MenuBatch.Begin();
             if (this.ShowCredit == false)
