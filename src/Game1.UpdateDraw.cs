@@ -566,11 +566,11 @@ namespace PesterOuya
 
         }
 
-        private void Vibrate(float i, float e)
+        private void Vibrate(float leftMotor, float rightMotor)
         {
             if(LaserVibe == true)
             {
-                GamePad.SetVibration(controllingPlayer, i, e);
+                GamePad.SetVibration(controllingPlayer, leftMotor, rightMotor);
             }
            if(LaserVibe == false)
             {
