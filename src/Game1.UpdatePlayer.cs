@@ -45,45 +45,45 @@ namespace PesterOuya
                     // Input on the buy screen is accepted only once the overlay alpha is above 245
                     // out of 255. Closing sets alpha back to 0, so the same gate applies the next
                     // time the screen appears.
-                    if (this.BuyScreenColor.A > 245)
+                    if (this.BuyScreenColor.A > Convert.ToByte(245))
                     {
                         // MenuOn is set before the menu block below is checked, so the menu code
                         // runs in this same frame. An Enter press that closed the buy screen is
                         // still a new press there.
                         this.MenuOn = true;
                         this.GameReset();
-                        this.BuyScreenColor.A = 0;
+                        this.BuyScreenColor.A = Convert.ToByte(0);
                         this.ShowBuyScreen = false;
                     }
                 }
                 if (keystate.IsKeyDown(Keys.Enter) && this.PreviousKeyState.IsKeyUp(Keys.Enter))
                 {
-                    if (this.BuyScreenColor.A > 245)
+                    if (this.BuyScreenColor.A > Convert.ToByte(245))
                     {
                         this.MenuOn = true;
                         this.GameReset();
-                        this.BuyScreenColor.A = 0;
+                        this.BuyScreenColor.A = Convert.ToByte(0);
                         this.ShowBuyScreen = false;
                     }
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.B == ButtonState.Pressed && this.previousGamePadState.Buttons.B == ButtonState.Released && this.BuyScreenColor.A > 245)
+                if (GamePad.GetState(this.controllingPlayer).Buttons.B == ButtonState.Pressed && this.previousGamePadState.Buttons.B == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
                 {
                     this.MenuOn = true;
                     this.GameReset();
-                    this.BuyScreenColor.A = 0;
+                    this.BuyScreenColor.A = Convert.ToByte(0);
                     this.ShowBuyScreen = false;
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released && this.BuyScreenColor.A > 245)
+                if (GamePad.GetState(this.controllingPlayer).Buttons.A == ButtonState.Pressed && this.previousGamePadState.Buttons.A == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
                 {
                     // A on the buy screen starts a purchase and leaves the screen open. B and
                     // Start close it, as do Escape and Enter on the keyboard.
                     this.PurchaseMethod();
                 }
-                if (GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released && this.BuyScreenColor.A > 245)
+                if (GamePad.GetState(this.controllingPlayer).Buttons.Start == ButtonState.Pressed && this.previousGamePadState.Buttons.Start == ButtonState.Released && this.BuyScreenColor.A > Convert.ToByte(245))
                 {
                     this.MenuOn = true;
                     this.GameReset();
-                    this.BuyScreenColor.A = 0;
+                    this.BuyScreenColor.A = Convert.ToByte(0);
                     this.ShowBuyScreen = false;
                 }
             }
